@@ -1,0 +1,39 @@
+using System.Resources;
+using System.Runtime.InteropServices;
+
+using ExplorerFramework;
+
+namespace SceneExplorer
+{
+    public class ContainerImportedProperty : INodePropertyDescriptor<string>
+    {
+        public static System.ComponentModel.PropertyDescriptor Create()
+        {
+            return new ContainerImportedProperty();
+        }
+
+        public static string GetName()
+        {
+            return "Container Inherited";
+        }
+
+        public override bool IsReadOnly
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                return true;
+            }
+        }
+
+        protected override unsafe void DoINodeSetValue(INode* _pINode, string value)
+        {
+            // stubbed out because container node properties are read-only
+        }
+
+        private ContainerImportedProperty()
+            : base(GetName(), ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("ContainerInherited"), PropertySettings.HoldAccept)
+        {
+        }
+    }
+}

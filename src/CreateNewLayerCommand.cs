@@ -1,0 +1,45 @@
+using System.Resources;
+using System.Runtime.InteropServices;
+using ExplorerFramework;
+
+namespace SceneExplorer
+{
+    public class CreateNewLayerCommand : Command
+    {
+        public static Command Create()
+        {
+            return new CreateNewLayerCommand();
+        }
+
+        public static string GetCommandName()
+        {
+            return kName;
+        }
+
+        public override string Name => kName;
+
+        public override bool Cancelable
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get { return false; }
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override bool IsValid()
+        {
+            return null != Explorer ? true : false;
+        }
+
+        public override void Cancel()
+        {
+           
+        }
+
+        static CreateNewLayerCommand()
+        {
+            kName = ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("CreateNewLayerCommandName");
+        }
+
+        private static readonly string kName;
+    }
+}

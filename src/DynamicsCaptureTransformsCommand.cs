@@ -1,0 +1,35 @@
+using ExplorerFramework;
+using ManagedServices;
+using MaxExplorerBindings;
+using System.Resources;
+
+namespace SceneExplorer
+{
+    public class DynamicsCaptureTransformsCommand : Command
+    {
+        static DynamicsCaptureTransformsCommand()
+        {
+            kName = ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("DynamicsCaptureTransformsCommandName");
+        }
+
+        public static Command Create()
+        {
+            return new UndoableCommand(new DynamicsCaptureTransformsCommand());
+        }
+
+        public static string GetCommandName()
+        {
+            return kName;
+        }
+
+        public override string Name => kName;
+
+        public override bool Cancelable => false;
+
+        public override void Cancel()
+        {
+        }
+
+        private static readonly string kName;
+    }
+}

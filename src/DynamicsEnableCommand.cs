@@ -1,0 +1,57 @@
+using ExplorerFramework;
+using MaxExplorerBindings;
+using System.Resources;
+using System.Runtime.InteropServices;
+
+namespace SceneExplorer
+{
+    public class DynamicsEnableCommand : Command
+    {
+        private DynamicsEnableCommand(
+            [MarshalAs(UnmanagedType.U1)] bool enable,
+            string nameResourceKey)
+        {
+            mName = ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString(nameResourceKey);
+
+            mEnable = enable;
+        }
+
+        private static Command Create(
+            [MarshalAs(UnmanagedType.U1)] bool enable,
+            string nameResourceKey)
+        {
+            return new UndoableCommand(
+                    new DynamicsEnableCommand(enable, nameResourceKey));
+        }
+
+        public static Command CreateEnableDynamicCommand()
+        {
+            return Create(true, "DynamicsEnableCommandName");
+        }
+
+        public static Command CreateDisableDynamicCommand()
+        {
+            return Create(false, "DynamicsDisableCommandName");
+        }
+
+        public string GetCommandName()
+        {
+            return mName;
+        }
+
+        public override string Name => mName;
+
+        public override bool Cancelable
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get { return false; }
+        }
+
+        public override void Cancel()
+        {
+        }
+
+        private string mName;
+        private bool mEnable;
+    }
+}

@@ -1,0 +1,13 @@
+using ExplorerFramework;
+using MaxExplorerBindings;
+using ManagedServices;
+
+namespace SceneExplorer
+{
+    public class DynamicsFilterItem : FilterItem
+    {
+        public DynamicsFilterItem()
+        {
+        }
+    }
+}

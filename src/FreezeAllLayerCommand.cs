@@ -1,0 +1,63 @@
+using ExplorerFramework;
+using MaxExplorerBindings;
+using System.Resources;
+using System.Runtime.InteropServices;
+using ManagedServices;
+
+namespace SceneExplorer
+{
+    public class FreezeAllLayerCommand : Command
+    {
+        public FreezeAllLayerCommand([MarshalAs(UnmanagedType.U1)] bool freeze, string name)
+        {
+            mFreeze = freeze;
+            mName = name;
+        }
+
+        public static Command CreateFreezeAllLayerCommand()
+        {
+            return Create(true, ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("FreezeAllLayerCommandName"));
+        }
+
+        public static Command CreateUnfreezeAllLayerCommand()
+        {
+            return Create(false, ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("UnfreezeAllLayerCommandName"));
+        }
+
+        public static Command Create([MarshalAs(UnmanagedType.U1)] bool freeze, string name)
+        {
+            return new FreezeAllLayerCommand(freeze, name) as Command;
+        }
+
+        public string GetCommandName()
+        {
+            return mName;
+        }
+
+        public override string Name => mName;
+
+        public override bool Cancelable
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                return false;
+            }
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override bool IsValid()
+        {
+            return (null != Explorer) ? true : false;
+        }
+
+        public override void Cancel()
+        {
+
+        }
+
+        // Private member variables
+        private readonly bool mFreeze;
+        private readonly string mName;
+    }
+}

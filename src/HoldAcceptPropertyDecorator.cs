@@ -1,0 +1,29 @@
+using System;
+using System.ComponentModel;
+using System.Text;
+
+using ClrExplorerFramework = ExplorerFramework;
+using ClrCSharpUtilities = CSharpUtilities;
+
+namespace SceneExplorer
+{
+   /// <summary>
+   /// Decorates a property descriptor and keeps an undo text built from the
+   /// decorated property's name.
+   /// </summary>
+   public class HoldAcceptPropertyDecorator : ExplorerFramework.PropertyDescriptorDecoratorAdapter
+   {
+      #region Constructors
+      public HoldAcceptPropertyDecorator(System.ComponentModel.PropertyDescriptor decorated) : base(decorated)
+      {
+         // EditPrefix is a format string whose {0} takes the property name, e.g. "NameProperty"
+         // gives the undo label for a name edit.
+         mUndoText = System.String.Format(SceneExplorer.SceneExplorerResources.GetResourceManager().GetString("EditPrefix"), decorated.Name);
+      }
+      #endregion
+
+      #region Data
+      private string mUndoText;
+      #endregion
+   }
+}

@@ -1,0 +1,52 @@
+using System.Resources;
+using System.Text;
+using ExplorerFramework;
+using MaxExplorerBindings;
+
+namespace SceneExplorer
+{
+    /// Pull the current scene selection into the explorer
+    /// @internalref SceneExplorer::PullSelectionCommand
+    public partial class PullSelectionCommand : Command
+    {
+        /// <summary>
+        /// No undo wrapper: pulling the selection only changes what the explorer shows.
+        /// </summary>
+        public static Command Create()
+        {
+            return new PullSelectionCommand();
+        }
+
+        private static readonly string kName = ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("PullSelectionCommandName");
+
+        public static string GetCommandName()
+        {
+            return kName;
+        }
+
+        /// The CommandName is used by clients to find and execute the command.
+        public override string Name
+        {
+            get { return kName; }
+        }
+
+        public override bool Cancelable
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// The command can only run while it is attached to an explorer.
+        /// </summary>
+        public override bool IsValid()
+        {
+            return null != Explorer;
+        }
+
+        public override void Cancel()
+        {
+            // If we ever return true from Cancelable, make sure to
+            // do something here.
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System.ComponentModel;
+
+using ClrExplorerFramework = ExplorerFramework;
+using ClrClient3ds = Client3ds;
+
+namespace SceneExplorer
+{
+    /// <summary>
+    /// Marks any cell value changes as needing re-draw of the current 
+    /// viewport.
+    /// </summary>
+    public class RedrawPropertyDecorator : ExplorerFramework.PropertyDescriptorDecoratorAdapter
+    {
+        /// <summary>
+        /// Every editable light, colour and display-flag property is wrapped in this outermost,
+        /// after the undo layers.
+        /// </summary>
+        public RedrawPropertyDecorator(System.ComponentModel.PropertyDescriptor decorated) : base(decorated)
+        {
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using System.ComponentModel;
+using ExplorerFramework;
+
+namespace SceneExplorer
+{
+	/// <summary>
+	/// Provides an property descriptor used to expose 'INode' shadow
+	/// sample-range property.
+	/// </summary>
+	public class ShadowSampleRangeProperty : INodePropertyDescriptor<float>, IBounded
+	{
+		/// <summary>
+		/// Property descriptor instance factory method.
+		/// </summary>
+		/// <returns>Created property descriptor instance.</returns>
+		public static PropertyDescriptor Create()
+		{
+			// Unlike the other editable columns, this one uses a hold-accept decorator and no
+			// redraw decorator, which suits a bounded numeric value adjusted continuously.
+			PropertyDescriptor pd =
+					new MaxExplorerBindings.HoldAcceptPropertyDecorator(
+						new ShadowSampleRangeProperty());
+
+			return pd;
+		}
+
+		/// <summary>
+		/// Property name.
+		/// </summary>
+		/// <returns>The name of this property.</returns>
+		public static string GetName()
+		{
+			// This name is passed to the base constructor and identifies the column; the display
+			// text comes from the resources table.
+			string nameStr = "Shadow Sample Range";
+
+			return nameStr;
+		}
+
+		/// <summary>
+		/// (Internal Use Only) Default constructor.
+		/// </summary>
+		protected ShadowSampleRangeProperty() :
+			base(ShadowSampleRangeProperty.GetName(),
+						global::SceneExplorer.Properties.SceneExplorerResources.ShadowSampleRangeProperty)
+		{
+		}
+	}
+}

@@ -1,0 +1,48 @@
+using System;
+using System.ComponentModel;
+
+namespace SceneExplorer
+{
+	/// <summary>
+	/// Provides a descriptor for the shadow type member.
+	/// </summary>
+	public class ShadowTypeProperty : INodePropertyDescriptor<ManagedShadowType>
+	{
+		/// <summary>
+		/// Property descriptor instance factory method.
+		/// </summary>
+		/// <returns>Created property descriptor instance.</returns>
+		public static PropertyDescriptor Create()
+		{
+			// Wrapped the same way as the wire colour: undo is recorded inside, redraw happens
+			// outside.
+			PropertyDescriptor pd =
+					new MaxExplorerBindings.RedrawPropertyDecorator(
+						new MaxExplorerBindings.UndoablePropertyDecorator(new ShadowTypeProperty()));
+
+			return pd;
+		}
+
+		/// <summary>
+		/// Property name.
+		/// </summary>
+		/// <returns>The name of this property.</returns>
+		public static string GetName()
+		{
+			// This name is passed to the base constructor and identifies the column; the display
+			// text comes from the resources table.
+			string nameStr = "Shadow Type";
+
+			return nameStr;
+		}
+
+		/// <summary>
+		/// (Internal Use Only) Default constructor.
+		/// </summary>
+		protected ShadowTypeProperty() :
+				base(ShadowTypeProperty.GetName(),
+					global::SceneExplorer.Properties.SceneExplorerResources.ShadowTypeProperty)
+		{
+		}
+	}
+}

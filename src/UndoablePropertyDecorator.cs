@@ -1,0 +1,34 @@
+using System;
+using System.ComponentModel;
+
+using ClrExplorerFramework = ExplorerFramework;
+using ClrCSharpUtilities = CSharpUtilities;
+
+namespace SceneExplorer
+{
+    /// <summary>
+    /// Delegate to a subclass for the IUndoable interface.
+    /// </summary>
+    public class UndoablePropertyDecorator : ExplorerFramework.PropertyDescriptorDecoratorAdapter
+    {
+        #region Static Factory
+        /// <summary>
+        /// Order matters: the undo decorator sits inside and the hold/accept decorator outside,
+        /// which carries the undo text.
+        /// </summary>
+        public static System.ComponentModel.PropertyDescriptor Create(PropertyDescriptor decorated)
+        {
+          return new HoldAcceptPropertyDecorator(new UndoablePropertyDecorator(decorated));
+        }
+        #endregion
+
+        #region Constructor
+        /// <summary>
+        /// Protected so callers go through Create and always get the hold/accept wrapper as well.
+        /// </summary>
+        protected UndoablePropertyDecorator(PropertyDescriptor decorated) : base(decorated)
+        {
+        }
+        #endregion
+    }
+}
