@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using ManagedServices;
 using System;
 using System.Text;
 using System.Resources;
@@ -95,6 +97,23 @@ namespace SceneExplorer
         public override void Cancel()
         {
             // AddToContainer is not a cancelable command.
+        }
+
+        /// <summary>
+        /// Adds the other selected nodes to the selected container.
+        /// </summary>
+        public override void Execute()
+        {
+            List<SceneNode> nodes = ExplorerSelection.GetSceneNodes(Explorer);
+            SceneNode container = nodes.Find(node => null != node.Container);
+            if (null == container)
+                return;
+
+            foreach (SceneNode node in nodes)
+            {
+                if (node != container)
+                    node.AttachTo(container);
+            }
         }
     }
 }

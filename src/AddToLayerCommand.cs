@@ -11,7 +11,7 @@ namespace SceneExplorer
     {
         private static readonly string kName;
         private ITraversalILayer mTargetLayer;
-        private INodeTraversalNodeBase mTargetLayerNode;
+        private INodeTraversalNode mTargetLayerNode;
 
         static AddToLayerCommand()
         {
@@ -86,10 +86,36 @@ namespace SceneExplorer
 				if (layer == null)
 					return;
 
-				var node = value as INodeTraversalNodeBase;
+				var node = value as INodeTraversalNode;
 				mTargetLayerNode = node;
 			}
 		}
 		#endregion
+
+		/// <summary>
+		/// Moves the selected nodes and layers into the target layer.
+		/// </summary>
+		public override unsafe void Execute()
+		{
+		    if (null == mTargetLayer)
+		        return;
+
+		    SceneLayer target = mTargetLayer.GetILayer()->Record;
+		    foreach (TraversalNode node in Explorer.GetSelectedNodes(false, true, true))
+		    {
+		        switch (node)
+		        {
+		            case ITraversalINode inode:
+		                if (!inode.IsSceneXRefNode())
+		                    inode.GetINode()->Record.Layer = target;
+		                break;
+		            case ITraversalILayer ilayer:
+		                SceneLayer layer = ilayer.GetILayer()->Record;
+		                if (layer != target && !ilayer.HasSceneXRefNodesInHierarchy())
+		                    layer.Parent = target;
+		                break;
+		        }
+		    }
+		}
 	}
 }

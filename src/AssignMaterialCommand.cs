@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.Collections.Generic;
 using ExplorerFramework;
 using MaxExplorerBindings;
@@ -68,5 +69,27 @@ namespace SceneExplorer
 		}
 		//@}
 		#endregion
+
+        /// <summary>
+        /// Assigns the target node's material to every node of the collection.
+        /// </summary>
+        public override unsafe void Execute()
+        {
+            INodeTraversalNode target = mTargetNode as INodeTraversalNode;
+            INode* targetNode = (null == target) ? null : target.GetDataNode();
+            string material = (null == targetNode) ? null : targetNode->Record.Material;
+
+            // A target without a material has nothing to assign.
+            if (null == material || null == mNodeCollection)
+                return;
+
+            foreach (TraversalNode node in mNodeCollection)
+            {
+                INodeTraversalNode sceneNode = node as INodeTraversalNode;
+                INode* dataNode = (null == sceneNode) ? null : sceneNode.GetDataNode();
+                if (null != dataNode)
+                    dataNode->Record.Material = material;
+            }
+        }
     }
 }

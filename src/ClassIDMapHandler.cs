@@ -38,7 +38,24 @@ namespace SceneExplorer
             return false;
         }
 
-        
+        /// <summary>
+        /// The type registered for the node object's class id, else for its superclass id; null
+        /// when neither is registered.
+        /// </summary>
+        public override unsafe ObjectType DetermineObjectType(INode* _pNode)
+        {
+            SceneNode node = _pNode->Record;
+            Class_ID classId = node.ClassId;
+            ObjectType objectType;
+
+            if (sClassIDMap.TryGetValue(new ObjectClassIdInfo(&classId), out objectType) ||
+                sClassIDMap.TryGetValue(new ObjectClassIdInfo(node.SuperClassId), out objectType))
+            {
+                return objectType;
+            }
+            return null;
+        }
+
         /// <summary>
         /// Handlers count as equal when they have the same runtime type, so two instances of one
         /// handler class are treated as one.

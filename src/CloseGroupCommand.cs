@@ -1,3 +1,4 @@
+using ManagedServices;
 using System;
 using System.Text;
 using System.Resources;
@@ -69,6 +70,18 @@ namespace SceneExplorer
         public override void Cancel()
         {
             // Close opened group is not a cancelable command.
+        }
+
+        /// <summary>
+        /// Closes the selected groups. Other nodes are left alone.
+        /// </summary>
+        public override void Execute()
+        {
+            foreach (SceneNode node in ExplorerSelection.GetSceneNodes(Explorer))
+            {
+                if (node.GroupHead)
+                    Scene.Current.SetGroupOpen(node, false);
+            }
         }
     }
 }

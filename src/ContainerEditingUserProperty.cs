@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.Resources;
 using System.Runtime.InteropServices;
 

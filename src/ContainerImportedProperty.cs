@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -84,6 +85,14 @@ namespace SceneExplorer
         private ContainerImportedProperty()
             : base(ContainerImportedProperty.GetName(), SceneExplorerResources.GetResourceManager().GetString("ContainerInherited"))
         {
+        }
+
+        /// <summary>
+        /// Reads the definition the container inherits, null on a node that is no container of the node.
+        /// </summary>
+        protected unsafe override object DoINodeGetValue(INode* node)
+        {
+            return node->Record.ReadContainer(container => container.Inherited);
         }
     }
 }

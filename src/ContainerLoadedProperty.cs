@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.ComponentModel;
 using System.Linq;
 using System.Text;
@@ -56,6 +57,22 @@ namespace SceneExplorer
             : base(ContainerLoadedProperty.GetName(), 
             SceneExplorerResources.GetResourceManager().GetString("ContainerLoaded"))
         {
+        }
+
+        /// <summary>
+        /// Reads the loaded state of the container, null on a node that is no container of the node.
+        /// </summary>
+        protected unsafe override object DoINodeGetValue(INode* node)
+        {
+            return node->Record.ReadContainer(container => container.Loaded);
+        }
+
+        /// <summary>
+        /// Sets the loaded state of the container, null on a node that is no container of the node.
+        /// </summary>
+        protected unsafe override void DoINodeSetValue(INode* node, bool value)
+        {
+            node->Record.ChangeContainer(container => container.Loaded = value);
         }
     }
 }

@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -85,6 +86,14 @@ namespace SceneExplorer
             : base(ContainerLocalDefinitionProperty.GetName(), 
             SceneExplorerResources.GetResourceManager().GetString("ContainerLocalDefinition"))
         {
+        }
+
+        /// <summary>
+        /// Reads the local definition of the container, null on a node that is no container of the node.
+        /// </summary>
+        protected unsafe override object DoINodeGetValue(INode* node)
+        {
+            return node->Record.ReadContainer(container => container.LocalDefinition);
         }
     }
 }

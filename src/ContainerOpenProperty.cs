@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.ComponentModel;
 using System.Linq;
 using System.Text;
@@ -56,6 +57,22 @@ namespace SceneExplorer
             : base(ContainerOpenProperty.GetName(), 
             SceneExplorerResources.GetResourceManager().GetString("ContainerOpen"))
         {
+        }
+
+        /// <summary>
+        /// Reads the open state of the container, null on a node that is no container of the node.
+        /// </summary>
+        protected unsafe override object DoINodeGetValue(INode* node)
+        {
+            return node->Record.ReadContainer(container => container.Open);
+        }
+
+        /// <summary>
+        /// Sets the open state of the container, null on a node that is no container of the node.
+        /// </summary>
+        protected unsafe override void DoINodeSetValue(INode* node, bool value)
+        {
+            node->Record.ChangeContainer(container => container.Open = value);
         }
     }
 }

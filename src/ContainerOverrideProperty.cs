@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.ComponentModel;
 using System.Linq;
 using System.Text;
@@ -57,6 +58,22 @@ namespace SceneExplorer
             : base(ContainerOverrideProperty.GetName(), 
             SceneExplorerResources.GetResourceManager().GetString("ContainerOverride"))
         {
+        }
+
+        /// <summary>
+        /// Reads the override state of the container, null on a node that is no container of the node.
+        /// </summary>
+        protected unsafe override object DoINodeGetValue(INode* node)
+        {
+            return node->Record.ReadContainer(container => container.Override);
+        }
+
+        /// <summary>
+        /// Sets the override state of the container, null on a node that is no container of the node.
+        /// </summary>
+        protected unsafe override void DoINodeSetValue(INode* node, bool value)
+        {
+            node->Record.ChangeContainer(container => container.Override = value);
         }
     }
 }

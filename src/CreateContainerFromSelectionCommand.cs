@@ -1,3 +1,4 @@
+using ManagedServices;
 using System;
 using System.Text;
 using System.Resources;
@@ -91,6 +92,14 @@ namespace SceneExplorer
         public override void Cancel()
         {
             // CreateContainerFromSelection is not a cancelable command.
+        }
+
+        /// <summary>
+        /// Puts the selected nodes in a new container.
+        /// </summary>
+        public override void Execute()
+        {
+            Scene.Current.CreateContainer(ExplorerSelection.GetSceneNodes(Explorer));
         }
     }
 }

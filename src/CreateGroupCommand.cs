@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using ManagedServices;
 using System;
 using System.Text;
 using System.Resources;
@@ -71,6 +73,18 @@ namespace SceneExplorer
         public override void Cancel()
         {
             // CreateGroupCommand is not a cancelable command.
+        }
+
+        /// <summary>
+        /// Groups the selected nodes under a new group head.
+        /// </summary>
+        public override void Execute()
+        {
+            List<SceneNode> nodes = ExplorerSelection.GetSceneNodes(Explorer);
+            if (0 < nodes.Count)
+            {
+                Scene.Current.Group(nodes, SceneExplorerResources.GetString("NewGroupName"));
+            }
         }
     }
 }

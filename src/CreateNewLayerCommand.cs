@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.Resources;
 using System.Runtime.InteropServices;
 using ExplorerFramework;
@@ -41,5 +42,18 @@ namespace SceneExplorer
         }
 
         private static readonly string kName;
+
+        /// <summary>
+        /// Creates a new layer holding the selected nodes.
+        /// </summary>
+        public override void Execute()
+        {
+            SceneLayer layer = Scene.Current.CreateLayer(
+                string.Format(SceneExplorerResources.GetString("NewLayerName"), Scene.Current.Layers.Count), null);
+            foreach (SceneNode node in ExplorerSelection.GetSceneNodes(Explorer))
+            {
+                node.Layer = layer;
+            }
+        }
     }
 }

@@ -29,7 +29,7 @@ namespace SceneExplorer
         {
             if (null != Explorer)
             {
-                ExplorerNodesClipboard.SetData(new ExplorerNodesClipData(Explorer.GetSelectedNodes(true, true, true).OfType<INodeTraversalNodeBase>(), false));
+                ExplorerNodesClipboard.SetData(new ExplorerNodesClipData(Explorer.GetSelectedNodes(true, true, true).OfType<INodeTraversalNode>(), false));
             }
         }
 

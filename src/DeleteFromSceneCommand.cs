@@ -1,3 +1,4 @@
+using ManagedServices;
 using System;
 using ExplorerFramework;
 using MaxExplorerBindings;
@@ -75,6 +76,17 @@ namespace SceneExplorer
         public override void Cancel()
         {
             // DeleteFromScene is not a cancelable command.
+        }
+
+        /// <summary>
+        /// Deletes the selected nodes; their children go to their parents.
+        /// </summary>
+        public override void Execute()
+        {
+            foreach (SceneNode node in ExplorerSelection.GetSceneNodes(Explorer))
+            {
+                Scene.Current.Delete(node);
+            }
         }
     }
 }

@@ -1,3 +1,4 @@
+using ManagedServices;
 using System;
 using ExplorerFramework;
 using MaxExplorerBindings;
@@ -75,6 +76,14 @@ namespace SceneExplorer
         public override void Cancel()
         {
             // DisplayNodeInTrackView is not a cancelable command.
+        }
+
+        /// <summary>
+        /// Opens the track view with the selected nodes.
+        /// </summary>
+        public override void Execute()
+        {
+            Scene.Current.OpenTrackView(kTrackViewName, kTrackViewLayoutName, ExplorerSelection.GetSceneNodes(Explorer));
         }
     }
 }

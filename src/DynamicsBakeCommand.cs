@@ -1,3 +1,4 @@
+using ManagedServices;
 using ExplorerFramework;
 using MaxExplorerBindings;
 using System.Resources;
@@ -58,6 +59,14 @@ namespace SceneExplorer
 
         private string mName;
         private bool mBake;
+
+        /// <summary>
+        /// Bakes or unbakes the simulation of the selected nodes.
+        /// </summary>
+        public override void Execute()
+        {
+            ExplorerSelection.ChangeRigidBodies(Explorer, body => body.Baked = mBake);
+        }
     }
 
 }

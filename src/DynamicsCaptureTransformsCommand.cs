@@ -31,5 +31,13 @@ namespace SceneExplorer
         }
 
         private static readonly string kName;
+
+        /// <summary>
+        /// Captures the simulated transforms of the selected nodes as their initial ones.
+        /// </summary>
+        public override void Execute()
+        {
+            ExplorerSelection.ChangeRigidBodies(Explorer, body => body.Captured = true);
+        }
     }
 }

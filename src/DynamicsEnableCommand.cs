@@ -1,3 +1,4 @@
+using ManagedServices;
 using ExplorerFramework;
 using MaxExplorerBindings;
 using System.Resources;
@@ -53,5 +54,13 @@ namespace SceneExplorer
 
         private string mName;
         private bool mEnable;
+
+        /// <summary>
+        /// Enables or disables the rigid bodies of the selected nodes.
+        /// </summary>
+        public override void Execute()
+        {
+            ExplorerSelection.ChangeRigidBodies(Explorer, body => body.Enabled = mEnable);
+        }
     }
 }

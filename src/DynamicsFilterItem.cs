@@ -9,5 +9,15 @@ namespace SceneExplorer
         public DynamicsFilterItem()
         {
         }
+
+        /// <summary>
+        /// Matches the nodes whose dynamics modifier is enabled.
+        /// </summary>
+        public override unsafe bool IsMatch(TraversalNode node)
+        {
+            INodeTraversalNode sceneNode = node as INodeTraversalNode;
+            INode* dataNode = (null == sceneNode) ? null : sceneNode.GetDataNode();
+            return null != dataNode && DynamicsUtilities.IsDynamicsModifierEnabled(IPhysXHelper.GetRigidBodyModifier(dataNode));
+        }
     }
 }

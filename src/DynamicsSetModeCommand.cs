@@ -65,5 +65,13 @@ namespace SceneExplorer
 
         private string mName;
         private IPhysXHelper.PhysXNodeSimulationState mMode;
+
+        /// <summary>
+        /// Sets the simulation mode of the selected nodes.
+        /// </summary>
+        public override void Execute()
+        {
+            ExplorerSelection.ChangeRigidBodies(Explorer, body => body.Mode = mMode);
+        }
     }
 }

@@ -1,3 +1,4 @@
+using ManagedServices;
 using System;
 using System.Text;
 using System.Resources;
@@ -73,6 +74,18 @@ namespace SceneExplorer
         public override void Cancel()
         {
             // EditContainer is not a cancelable command.
+        }
+
+        /// <summary>
+        /// Opens the selected containers for editing in place.
+        /// </summary>
+        public override void Execute()
+        {
+            ExplorerSelection.ChangeContainers(Explorer, container =>
+            {
+                container.Editing = true;
+                container.Open = true;
+            });
         }
     }
 }

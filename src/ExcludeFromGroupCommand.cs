@@ -1,3 +1,4 @@
+using ManagedServices;
 using System;
 using System.Text;
 using System.Resources;
@@ -71,6 +72,18 @@ namespace SceneExplorer
         public override void Cancel()
         {
             // ExcludeFromGroup is not a cancelable command.
+        }
+
+        /// <summary>
+        /// Takes the selected group members out of their groups. Other nodes are left alone.
+        /// </summary>
+        public override void Execute()
+        {
+            foreach (SceneNode node in ExplorerSelection.GetSceneNodes(Explorer))
+            {
+                if (node.GroupMember)
+                    Scene.Current.Detach(node);
+            }
         }
     }
 }

@@ -59,5 +59,16 @@ namespace SceneExplorer
         // Private member variables
         private readonly bool mFreeze;
         private readonly string mName;
+
+        /// <summary>
+        /// Freezes or unfreezes every layer.
+        /// </summary>
+        public override void Execute()
+        {
+            foreach (SceneLayer layer in Scene.Current.Layers)
+            {
+                layer.Frozen = mFreeze;
+            }
+        }
     }
 }

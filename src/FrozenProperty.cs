@@ -1,3 +1,4 @@
+using ManagedServices;
 using ExplorerFramework;
 using System.Resources;
 using System.Runtime.InteropServices;
@@ -25,6 +26,22 @@ namespace SceneExplorer
         public override bool IsAvailableOnILayer()
         {
             return true;
+        }
+
+        /// <summary>
+        /// Reads the frozen flag of the node.
+        /// </summary>
+        protected unsafe override object DoINodeGetValue(INode* node)
+        {
+            return node->Record.GetFlag(DisplayFlags.Frozen);
+        }
+
+        /// <summary>
+        /// Sets the frozen flag of the node.
+        /// </summary>
+        protected unsafe override void DoINodeSetValue(INode* node, bool value)
+        {
+            node->Record.SetFlag(DisplayFlags.Frozen, value);
         }
     }
 }

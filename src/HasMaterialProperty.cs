@@ -1,3 +1,4 @@
+using ManagedServices;
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -72,6 +73,14 @@ namespace SceneExplorer
         /// <remarks>Override this method to provide an assignment of the given value.</remarks>
         protected unsafe override void DoINodeSetValue(INode* node, Boolean value)
         {
+        }
+
+        /// <summary>
+        /// Reads the presence of a material of the node.
+        /// </summary>
+        protected unsafe override object DoINodeGetValue(INode* node)
+        {
+            return null != node->Record.Material;
         }
     }
 }

@@ -20,6 +20,16 @@ namespace SceneExplorer
          // gives the undo label for a name edit.
          mUndoText = System.String.Format(SceneExplorer.SceneExplorerResources.GetResourceManager().GetString("EditPrefix"), decorated.Name);
       }
+
+      /// <summary>
+      /// Sets the value as one host undo entry labelled with the undo text.
+      /// </summary>
+      public override void SetValue(object component, object value)
+      {
+         ManagedServices.Scene.Current.BeginHold();
+         base.SetValue(component, value);
+         ManagedServices.Scene.Current.AcceptHold(mUndoText);
+      }
       #endregion
 
       #region Data

@@ -13,6 +13,11 @@ namespace SceneExplorer
         {
         }
 
+        public INodeAndSceneXRefEnumerator(INode* parent, TraversalNodeBuilder builder)
+            : base(parent, builder)
+        {
+        }
+
         /// <summary>
         /// Get the child count.
         /// </summary>

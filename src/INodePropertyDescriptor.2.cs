@@ -9,18 +9,6 @@ namespace SceneExplorer
 	public abstract partial class INodePropertyDescriptor<PropertyType_> : GenericPropertyDescriptor<INodeTraversalNode, PropertyType_>
 	{
 		/// <summary>
-		/// Creates a node property. The node belongs to a data node container.
-		/// </summary>
-		/// <param name="propertyName">The name of the property.</param>
-		public INodePropertyDescriptor(string propertyName) : base(propertyName) {}
-        /// <summary>
-        /// Creates a node property. The node belongs to a data node container.
-        /// </summary>
-        /// <param name="propertyName">The name of the property.</param>
-        /// <param name="displayName">The displayed name of the property.</param>
-        public INodePropertyDescriptor(string propertyName, string displayName) : base(propertyName, displayName) { }
-
-		/// <summary>
 		/// Gets the value of the property from the specific scene element.
 		/// </summary>
 		/// <param name="component">The tree node for which to aquire the property.</param>
@@ -53,7 +41,9 @@ namespace SceneExplorer
 
 			if(null != node)
 			{
+				BeginSettingsSet(node);
 				DoINodeSetValue(node, value);
+				EndSettingsSet();
 			}
 		}
 

@@ -10,7 +10,7 @@ namespace SceneExplorer
    /// Wraps one scene node for the explorer tree; identity rests on the animatable handle, not on
    /// the managed wrapper instance.
    /// </summary>
-   public class INodeTraversalNode : ExplorerFramework.TraversalNode
+   public partial class INodeTraversalNode : MaxExplorerBindings.ReferenceTargetTraversalNode
    {
       #region Overrides
       [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -35,39 +35,6 @@ namespace SceneExplorer
       #endregion
 
       #region Internal Methods
-      /// <summary>
-      /// WARNING:  The pointer returned is transient.  It is volatile and the life time of the
-      ///     pointer is unmannaged from the standpoint of the Garbage collector.  Do not save
-      ///     this pointer and rely upon it.
-      /// 
-      /// Return null if the reference is null.
-      /// </summary>
-      /// <returns></returns>
-      virtual public unsafe ClrScene3dsMax* GetDataNode()
-      {
-          // Copies the reference into a local so the null test and the conversion act on the same
-          // value.
-          ClrScene3dsMaxReference pINodeReference = mINodeReference;
-
-          // A null reference yields a null pointer; callers must check before dereferencing.
-          if (false == pINodeReference.IsNull())
-          {
-              ClrScene3dsMax* p3dsMax = pINodeReference;
-              return p3dsMax;
-          }
-
-          return null;
-      }
-      /// <summary>
-      /// WARNING: This smart pointer only works with 3ds Max Environments.
-      /// </summary>
-      /// <returns>3ds Max Scene Pointer : INode *</returns>
-      virtual public unsafe Type GetDataNodeType()
-      {
-          // Reports the pointer type handed out by GetDataNode, so the two must change together.
-          return typeof(ClrScene3dsMax*);
-      }
-
       public void ForceCodeGeneration()
       {
           //this is needed by c++ for generating code

@@ -16,6 +16,44 @@ namespace SceneExplorer
     /// </summary>
     public partial class INodeTraversalNode : ReferenceTargetTraversalNode, INodeReferenceTargetTraversalNode
     {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="INodeTraversalNode"/> class over a scene
+        /// node; its animatable handle gives the node's identity and hash.
+        /// </summary>
+        /// <param name="node">The scene node, null for a node without one.</param>
+        public unsafe INodeTraversalNode(INode* node)
+            : base((ReferenceTarget*) node)
+        {
+            mINodeReference = new ManagedServices.ClrINodeReference(node);
+            mAnimatableHandle = (null == node) ? 0u : (uint) node->Handle;
+            mHashCode = (int) mAnimatableHandle;
+        }
+
+        /// <summary>
+        /// Occurs when the host asks to show the dependencies of this node.
+        /// </summary>
+        public event EventHandler<TraversalNodeItemChangedEventArgs> ShowDependenciesInvoked;
+
+        /// <summary>
+        /// A node property notification refreshes this node's columns; a hierarchy notification
+        /// rebuilds its children.
+        /// </summary>
+        public override void OnReferenceMessage(uint message)
+        {
+            if (IsNodePropertyChangeNotification(message))
+                RaiseNodePropertyChanged();
+            else if (IsHierarchyChangeNotification(message))
+                RaiseChildListChanged();
+        }
+
+        /// <summary>
+        /// The host's show dependencies on this node.
+        /// </summary>
+        public override void OnShowDependencies()
+        {
+            RaiseShowDependenciesInvoked();
+        }
+
         #region INodeReferenceTargetTraversalNode Members
 
         /// <summary>

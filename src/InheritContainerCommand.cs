@@ -1,3 +1,4 @@
+using ManagedServices;
 using System;
 using System.Text;
 using System.Resources;
@@ -81,6 +82,22 @@ namespace SceneExplorer
         public override void Cancel()
         {
             // InheritContainer is not a cancelable command.
+        }
+
+        /// <summary>
+        /// Makes the selected containers inherit the definition file the user picks.
+        /// </summary>
+        public override void Execute()
+        {
+            string definition = FilePicker.PickOpenFile("*.maxc");
+            if (null == definition)
+                return;
+
+            ExplorerSelection.ChangeContainers(Explorer, container =>
+            {
+                container.Inherited = definition;
+                container.SourceDefinition = definition;
+            });
         }
     }
 }

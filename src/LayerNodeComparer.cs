@@ -6,7 +6,15 @@ namespace SceneExplorer
 {
 	internal class LayerNodeComparer
 	{
-		private ManagedServices.LayerNodeComparerPtr mpComparer;
+		private ManagedServices.LayerNodeComparerPtr mpComparer = new ManagedServices.LayerNodeComparerPtr();
+
+		/// <summary>
+		/// Adds the next layer of the path, leaf first.
+		/// </summary>
+		public unsafe void Push(ILayerEx* layer)
+		{
+			NativeMethods.PushLayer(mpComparer.Get(), layer->Handle);
+		}
 
 		#region Generic overrides
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]

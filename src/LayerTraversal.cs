@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using ExplorerFramework;
 using System.Collections;
+using System.Linq;
+using ManagedServices;
 
 namespace SceneExplorer
 {
@@ -52,6 +54,32 @@ namespace SceneExplorer
         protected override ExplorerFramework.TraversalNode GetRootNode()
         {
             return new TraversalRootLayerNode();
+        }
+
+        /// <summary>
+        /// Adds the root layers under the root node; each layer node holds its child layers and
+        /// then its scene nodes, all the way down.
+        /// </summary>
+        private void RecursivelyAddNodes(TraversalRootLayerNode root)
+        {
+            foreach (SceneLayer layer in Scene.Current.Layers.Where(l => null == l.Parent))
+            {
+                root.Children.Add(CreateLayerNode(layer));
+            }
+        }
+
+        private unsafe TraversalLayerBaseNode CreateLayerNode(SceneLayer layer)
+        {
+            TraversalLayerBaseNode node = new TraversalLayerBaseNode((ReferenceTarget*)layer.Native);
+            foreach (SceneLayer child in layer.ChildLayers)
+            {
+                node.CustomizedChildren.Add(CreateLayerNode(child));
+            }
+            foreach (SceneNode sceneNode in layer.Nodes)
+            {
+                node.CustomizedChildren.Add(new TraversalINodeNode(sceneNode.Native));
+            }
+            return node;
         }
 
         internal static void AppendArray(IList<TraversalNode> destinationArray, IEnumerable<TraversalNode> sourceArray)

@@ -6,6 +6,8 @@ using ExplorerFramework;
 
 using MaxExplorerBindings;
 
+using ManagedServices;
+
 namespace SceneExplorer
 {
     /// <summary>
@@ -35,5 +37,51 @@ namespace SceneExplorer
                         new LightColorProperty(propertyName, displayNameResourceKey, getter, setter)));
         }
         #endregion
+
+        #region Delegates
+        /// <summary>
+        /// Reads a light's colour.
+        /// </summary>
+        public unsafe delegate Color LightColorGetter(INode* node);
+        /// <summary>
+        /// Sets a light's colour.
+        /// </summary>
+        public unsafe delegate void LightColorSetter(INode* node, Color value);
+        #endregion
+
+        /// <summary>
+        /// Creates the Light Color column.
+        /// </summary>
+        static public unsafe PropertyDescriptor CreateLightColorProperty()
+        {
+            return Create("Light Color", "LightColorProperty",
+                node => node->Record.Light.Color, (node, value) => node->Record.ChangeLight(light => light.Color = value));
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="LightColorProperty"/> class.
+        /// </summary>
+        protected LightColorProperty(string propertyName, string displayNameResourceKey, LightColorGetter getter, LightColorSetter setter)
+            : base(propertyName, SceneExplorerResources.GetString(displayNameResourceKey))
+        {
+            mGetter = getter;
+            mSetter = setter;
+        }
+
+        /// <summary>
+        /// The colour of a light; null on a node that is no light.
+        /// </summary>
+        protected unsafe override object DoINodeGetValue(INode* node)
+        {
+            return null == node->Record.Light ? null : (object)mGetter(node);
+        }
+
+        protected unsafe override void DoINodeSetValue(INode* node, Color value)
+        {
+            mSetter(node, value);
+        }
+
+        private readonly LightColorGetter mGetter;
+        private readonly LightColorSetter mSetter;
     }
 }

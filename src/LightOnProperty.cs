@@ -1,3 +1,4 @@
+using ManagedServices;
 using System;
 using System.ComponentModel;
 using System.Text;
@@ -48,6 +49,22 @@ namespace SceneExplorer
         protected LightOnProperty()
             : base(LightOnProperty.GetName(), SceneExplorerResources.GetResourceManager().GetString("LightOnProperty"))
         {
+        }
+
+        /// <summary>
+        /// Reads the on state of the light, null on a node that is no light of the node.
+        /// </summary>
+        protected unsafe override object DoINodeGetValue(INode* node)
+        {
+            return node->Record.ReadLight(light => light.On);
+        }
+
+        /// <summary>
+        /// Sets the on state of the light, null on a node that is no light of the node.
+        /// </summary>
+        protected unsafe override void DoINodeSetValue(INode* node, bool value)
+        {
+            node->Record.ChangeLight(light => light.On = value);
         }
     }
 }

@@ -1,3 +1,4 @@
+using ManagedServices;
 using System;
 using System.ComponentModel;
 using System.Text;
@@ -48,6 +49,22 @@ namespace SceneExplorer
             : base(LightShadowProperty.GetName(), 
             SceneExplorerResources.GetResourceManager().GetString("ShadowOnProperty"))
         {
+        }
+
+        /// <summary>
+        /// Reads the shadow switch of the light, null on a node that is no light of the node.
+        /// </summary>
+        protected unsafe override object DoINodeGetValue(INode* node)
+        {
+            return node->Record.ReadLight(light => light.ShadowOn);
+        }
+
+        /// <summary>
+        /// Sets the shadow switch of the light, null on a node that is no light of the node.
+        /// </summary>
+        protected unsafe override void DoINodeSetValue(INode* node, bool value)
+        {
+            node->Record.ChangeLight(light => light.ShadowOn = value);
         }
     }
 }

@@ -1,3 +1,4 @@
+using ManagedServices;
 using System;
 using System.Text;
 using System.Resources;
@@ -71,6 +72,14 @@ namespace SceneExplorer
         public override void Cancel()
         {
             // LoadContainer is not a cancelable command.
+        }
+
+        /// <summary>
+        /// Loads the selected containers.
+        /// </summary>
+        public override void Execute()
+        {
+            ExplorerSelection.ChangeContainers(Explorer, container => container.Loaded = true);
         }
     }
 }

@@ -1,3 +1,4 @@
+using ManagedServices;
 using System;
 using System.Text;
 using System.Resources;
@@ -71,6 +72,18 @@ namespace SceneExplorer
         public override void Cancel()
         {
             // MakeUniqueContainer is not a cancelable command.
+        }
+
+        /// <summary>
+        /// Makes the selected containers unique: they no longer inherit a definition.
+        /// </summary>
+        public override void Execute()
+        {
+            ExplorerSelection.ChangeContainers(Explorer, container =>
+            {
+                container.Inherited = null;
+                container.SourceDefinition = null;
+            });
         }
     }
 }

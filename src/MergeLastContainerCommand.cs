@@ -1,3 +1,4 @@
+using ManagedServices;
 using System;
 using System.Text;
 using System.Resources;
@@ -70,6 +71,14 @@ namespace SceneExplorer
         public override void Cancel()
         {
             // MergeLastContainer is not a cancelable command.
+        }
+
+        /// <summary>
+        /// Merges the last saved source of the selected containers.
+        /// </summary>
+        public override void Execute()
+        {
+            ExplorerSelection.ChangeContainers(Explorer, container => ++container.Merges);
         }
     }
 }

@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.ComponentModel;
 using System.Text;
 
@@ -48,6 +49,26 @@ namespace SceneExplorer
             : base(NameProperty.GetName(), 
             SceneExplorerResources.GetResourceManager().GetString("NameProperty"))
         {
+        }
+
+        /// <summary>
+        /// Reads the name of the node.
+        /// </summary>
+        protected unsafe override object DoINodeGetValue(INode* node)
+        {
+            return node->Record.Name;
+        }
+
+        /// <summary>
+        /// Renames the node.
+        /// </summary>
+        protected unsafe override void DoINodeSetValue(INode* node, object value)
+        {
+            string name = value as string;
+
+            // An empty name is refused and the node keeps its name.
+            if (!string.IsNullOrEmpty(name))
+                node->Record.Name = name;
         }
     }
 }

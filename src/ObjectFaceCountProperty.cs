@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -76,6 +77,14 @@ namespace SceneExplorer
         /// an assignment of the given value.</remarks>
         protected unsafe override void DoINodeSetValue(INode* _pINode, uint _value)
         {
+        }
+
+        /// <summary>
+        /// Reads the face count of the object of the node.
+        /// </summary>
+        protected unsafe override object DoINodeGetValue(INode* node)
+        {
+            return (uint)node->Record.FaceCount;
         }
     }
 }

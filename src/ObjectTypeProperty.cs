@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using CSharpUtilities;
 using ExplorerFramework;
+using ManagedServices;
 
 namespace SceneExplorer
 {
@@ -239,6 +240,25 @@ namespace SceneExplorer
 		/// </summary>
 		protected unsafe override void DoINodeSetValue(INode* node, ObjectType value)
 		{
+		}
+
+		/// <summary>
+		/// Maps the host's class ids and superclass ids to the built-in object types.
+		/// </summary>
+		private static unsafe void RegisterDefaultObjectTypes()
+		{
+			Class_ID bone = Ids.Bone, xref = Ids.XRef, container = Ids.Container, root = Ids.Root;
+
+			RegisterObjectType(new ObjectClassIdInfo(&bone), RegisteredObjectType.Bone.UnderlyingValue);
+			RegisterObjectType(new ObjectClassIdInfo(&xref), RegisteredObjectType.Xref.UnderlyingValue);
+			RegisterObjectType(new ObjectClassIdInfo(&container), RegisteredObjectType.Container.UnderlyingValue);
+			RegisterObjectType(new ObjectClassIdInfo(&root), RegisteredObjectType.RootNode.UnderlyingValue);
+			RegisterObjectType(new ObjectClassIdInfo(Ids.GeomObject), RegisteredObjectType.Geometry.UnderlyingValue);
+			RegisterObjectType(new ObjectClassIdInfo(Ids.Shape), RegisteredObjectType.Shape.UnderlyingValue);
+			RegisterObjectType(new ObjectClassIdInfo(Ids.Light), RegisteredObjectType.Light.UnderlyingValue);
+			RegisterObjectType(new ObjectClassIdInfo(Ids.Camera), RegisteredObjectType.Camera.UnderlyingValue);
+			RegisterObjectType(new ObjectClassIdInfo(Ids.Helper), RegisteredObjectType.Helper.UnderlyingValue);
+			RegisterObjectType(new ObjectClassIdInfo(Ids.WsmObject), RegisteredObjectType.SpaceWarp.UnderlyingValue);
 		}
 
 		/// <summary>

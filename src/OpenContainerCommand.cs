@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.Resources;
 using System.Text;
 using ExplorerFramework;
@@ -53,6 +54,14 @@ namespace SceneExplorer
         {
             // If we ever return true from Cancelable, make sure to
             // do something here.
+        }
+
+        /// <summary>
+        /// Opens or closes the selected containers.
+        /// </summary>
+        public override void Execute()
+        {
+            ExplorerSelection.ChangeContainers(Explorer, container => container.Open = mOpen);
         }
     }
 }

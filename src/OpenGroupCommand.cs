@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.Resources;
 using System.Text;
 using ExplorerFramework;
@@ -42,6 +43,18 @@ namespace SceneExplorer
         {
             // If we ever return true from Cancelable, make sure to
             // do something here.
+        }
+
+        /// <summary>
+        /// Opens the selected groups. Other nodes are left alone.
+        /// </summary>
+        public override void Execute()
+        {
+            foreach (SceneNode node in ExplorerSelection.GetSceneNodes(Explorer))
+            {
+                if (node.GroupHead)
+                    Scene.Current.SetGroupOpen(node, true);
+            }
         }
     }
 }

@@ -18,6 +18,54 @@ namespace SceneExplorer
             return new UndoableCommand(new PasteINodesCommand());
         }
 
+        private PasteINodesCommand()
+        {
+            mNodeLinkManager = new GlobalNodeLinkManager();
+            mNodeCloneManager = new ClonedINodeManager();
+        }
+
+        private static readonly string kName = SceneExplorerResources.GetString("PasteINodesCommandName");
+
+        public override string Name
+        {
+            get { return kName; }
+        }
+
+        public override bool Cancelable
+        {
+            get { return false; }
+        }
+
+        public override void Cancel()
+        {
+        }
+
+        /// <summary>
+        /// Valid with nodes on the clipboard and a scene node to paste them under.
+        /// </summary>
+        public override bool IsValid()
+        {
+            ExplorerNodesClipData data = ExplorerNodesClipboard.GetData();
+            return null != data && 0 < data.Nodes.Count && Node is INodeTraversalNode;
+        }
+
+        /// <summary>
+        /// Moves the clipboard's nodes under the target node; a copy clip pastes clones of them.
+        /// </summary>
+        public override unsafe void Execute()
+        {
+            INode* parent = ((INodeTraversalNode)Node).GetDataNode();
+            ExplorerNodesClipData data = ExplorerNodesClipboard.GetData();
+            foreach (INodeTraversalNode node in data.Nodes)
+            {
+                INode* child = node.GetDataNode();
+                if (null != parent && null != child)
+                {
+                    mNodeLinkManager.Link(data.IsCopy ? mNodeCloneManager.Clone(child) : child, parent);
+                }
+            }
+        }
+
         public void InternalDispose()
         {
         }

@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.Resources;
 using System.Text;
 using ExplorerFramework;
@@ -47,6 +48,17 @@ namespace SceneExplorer
         {
             // If we ever return true from Cancelable, make sure to
             // do something here.
+        }
+
+        /// <summary>
+        /// Selects in the explorer the nodes selected in the scene.
+        /// </summary>
+        public override unsafe void Execute()
+        {
+            INodeTab* selection = INodeTab.Create(Scene.Current.Selection);
+            NodeListPredicate predicate = new NodeListPredicate(selection);
+            Explorer.SelectNodes(Explorer.DataFacade.FindAll(node => node is INodeTraversalNode && predicate.IsInList(node)));
+            INodeTab.Free(selection);
         }
     }
 }

@@ -18,5 +18,14 @@ namespace SceneExplorer
         public RedrawPropertyDecorator(System.ComponentModel.PropertyDescriptor decorated) : base(decorated)
         {
         }
+
+        /// <summary>
+        /// Sets the value, then redraws the viewports.
+        /// </summary>
+        public override void SetValue(object component, object value)
+        {
+            base.SetValue(component, value);
+            ClrClient3ds.ClrViewport.RedrawViews();
+        }
     }
 }

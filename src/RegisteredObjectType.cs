@@ -94,6 +94,7 @@ namespace SceneExplorer
         public static readonly RegisteredObjectType Camera;
         public static readonly RegisteredObjectType CameraTarget;
         public static readonly RegisteredObjectType Helper;
+        public static readonly RegisteredObjectType HelperTarget;
         public static readonly RegisteredObjectType SpaceWarp;
         public static readonly RegisteredObjectType Group;
         public static readonly RegisteredObjectType Xref;
@@ -134,6 +135,7 @@ namespace SceneExplorer
             Camera = Create(new ObjectType(SceneExplorerResources.GetString("ObjectTypeCamera"), SceneExplorerResources.GetMultiIcon("CameraIcon")));
             CameraTarget = Create(new ObjectType(SceneExplorerResources.GetString("ObjectTypeCameraTarget"), SceneExplorerResources.GetMultiIcon("CameraIcon")));
             Helper = Create(new ObjectType(SceneExplorerResources.GetString("ObjectTypeHelper"), SceneExplorerResources.GetMultiIcon("HelperIcon")));
+            HelperTarget = Create(new ObjectType(SceneExplorerResources.GetString("ObjectTypeHelperTarget"), SceneExplorerResources.GetMultiIcon("HelperIcon")));
             SpaceWarp = Create(new ObjectType(SceneExplorerResources.GetString("ObjectTypeSpaceWarp"), SceneExplorerResources.GetMultiIcon("SpaceWarpIcon")));
             Group = Create(new ObjectType(SceneExplorerResources.GetString("ObjectTypeGroup"), SceneExplorerResources.GetMultiIcon("GroupIcon")));
             Xref = Create(new ObjectType(SceneExplorerResources.GetString("ObjectTypeXRef"), SceneExplorerResources.GetMultiIcon("XrefIcon")));

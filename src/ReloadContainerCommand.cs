@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.Resources;
 using System.Text;
 
@@ -40,6 +41,18 @@ namespace SceneExplorer
         {
             // If we ever return true from Cancelable, make sure to
             // do something here.
+        }
+
+        /// <summary>
+        /// Reloads the selected containers from their definitions.
+        /// </summary>
+        public override void Execute()
+        {
+            ExplorerSelection.ChangeContainers(Explorer, container =>
+            {
+                ++container.Reloads;
+                container.Loaded = true;
+            });
         }
     }
 }

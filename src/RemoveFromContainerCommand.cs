@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.Resources;
 using System.Text;
 using ExplorerFramework;
@@ -41,6 +42,18 @@ namespace SceneExplorer
         {
             // If we ever return true from Cancelable, make sure to
             // do something here.
+        }
+
+        /// <summary>
+        /// Takes the selected nodes out of their containers.
+        /// </summary>
+        public override void Execute()
+        {
+            foreach (SceneNode node in ExplorerSelection.GetSceneNodes(Explorer))
+            {
+                if (null != node.Parent && null != node.Parent.Container)
+                    node.AttachTo(node.Parent.Parent);
+            }
         }
     }
 }

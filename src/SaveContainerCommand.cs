@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.Resources;
 using System.Text;
 
@@ -39,6 +40,14 @@ namespace SceneExplorer
         {
             // If we ever return true from Cancelable, make sure to
             // do something here.
+        }
+
+        /// <summary>
+        /// Saves the selected containers to their local definitions.
+        /// </summary>
+        public override void Execute()
+        {
+            ExplorerSelection.ChangeContainers(Explorer, container => ++container.Saves);
         }
     }
 }

@@ -12,7 +12,29 @@ namespace SceneExplorer
         public SceneExplorerDataFacade(String name, Traversal traversal, PropertyRegistry properties)
             : base(name, traversal, properties)
         {
+            // The host calls back with the nodes that changed; the listener holds this facade.
+            unsafe
+            {
+                mListener = NativeNotificationListener.Allocate();
+                Module1.AllocHandle(mListener, this);
+                NativeNotificationListener.Register(mListener, Module1.RaisePropertyChangedForNodes);
+            }
         }
+
+        /// <summary>
+        /// Stops listening to the host before the facade goes.
+        /// </summary>
+        public override void Dispose()
+        {
+            unsafe
+            {
+                NativeNotificationListener.Unregister(mListener);
+                Module1.FreeHandle(mListener);
+            }
+            base.Dispose();
+        }
+
+        private readonly unsafe NativeNotificationListener* mListener;
 
         /// <summary>
         /// Every bound INodeTraversalNode gets its ShowDependenciesInvoked event forwarded through

@@ -276,9 +276,8 @@ namespace SceneExplorer
                                     RegisteredObjectType.CameraTarget });
       AddFilter(mCamera);
 
-      // Unlike Light and Camera, this passes the two-element array to PropertyEqualsFilterItem
-      // instead of PropertyAnyFilterItem.
-      mHelper = new PropertyEqualsFilterItem(objectTypeProperty, 
+      // Helper also matches HelperTarget, so a helper and its target are filtered together.
+      mHelper = new PropertyAnyFilterItem(objectTypeProperty, 
         new RegisteredObjectType[]{ RegisteredObjectType.Helper, 
                                     RegisteredObjectType.HelperTarget});
       AddFilter(mHelper);

@@ -1,3 +1,4 @@
+using ManagedServices;
 using ExplorerFramework;
 using CSharpUtilities;
 
@@ -18,7 +19,7 @@ namespace SceneExplorer
             // operation and the decorator sits outermost; changing the nesting order changes which
             // wrapper sees the command first.
             Command resultCommand = new UpdateDisablingCommand(
-                new MaxExplorerBindings.UndoableCommand(new IterativeCommand(new SelectNodeCommand())));
+                new UndoableCommand(new IterativeCommand(new SelectNodeCommand())));
             return resultCommand;
         }
 
@@ -46,5 +47,19 @@ namespace SceneExplorer
 
 
         private static readonly string kNAME = "Select Node";
+
+        /// <summary>
+        /// Selects the node in the scene.
+        /// </summary>
+        public override unsafe void Execute()
+        {
+            INode* node = mCurrentNode.GetDataNode();
+            if (null != node)
+            {
+                Scene.Current.Select(node->Record);
+            }
+        }
+
+        private INodeTraversalNode mCurrentNode;
     }
 }

@@ -1,3 +1,4 @@
+using ManagedServices;
 using ExplorerFramework;
 
 namespace SceneExplorer
@@ -61,5 +62,13 @@ namespace SceneExplorer
                                              .GetString("SetExplorerAsGlobalCommandName");
 
     #endregion
+
+    /// <summary>
+    /// Makes the explorer's selection follow the scene's.
+    /// </summary>
+    public override void Execute()
+    {
+        Explorer.GlobalSelection = true;
+    }
   }
 }

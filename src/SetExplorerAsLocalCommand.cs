@@ -1,3 +1,4 @@
+using ManagedServices;
 using ExplorerFramework;
 
 namespace SceneExplorer
@@ -61,5 +62,13 @@ namespace SceneExplorer
                                              .GetString("SetExplorerAsLocalCommandName");
 
     #endregion
+
+    /// <summary>
+    /// Makes the explorer's selection its own.
+    /// </summary>
+    public override void Execute()
+    {
+        Explorer.GlobalSelection = false;
+    }
   }
 }

@@ -1,3 +1,4 @@
+using ManagedServices;
 using System;
 using System.ComponentModel;
 using ExplorerFramework;
@@ -19,7 +20,7 @@ namespace SceneExplorer
 			// Unlike the other editable columns, this one uses a hold-accept decorator and no
 			// redraw decorator, which suits a bounded numeric value adjusted continuously.
 			PropertyDescriptor pd =
-					new MaxExplorerBindings.HoldAcceptPropertyDecorator(
+					new HoldAcceptPropertyDecorator(
 						new ShadowSampleRangeProperty());
 
 			return pd;
@@ -45,6 +46,22 @@ namespace SceneExplorer
 			base(ShadowSampleRangeProperty.GetName(),
 						global::SceneExplorer.Properties.SceneExplorerResources.ShadowSampleRangeProperty)
 		{
+		}
+
+		/// <summary>
+		/// Reads the shadow sample range of the light, null on a node that is no light of the node.
+		/// </summary>
+		protected unsafe override object DoINodeGetValue(INode* node)
+		{
+		    return node->Record.ReadLight(light => light.SampleRange);
+		}
+
+		/// <summary>
+		/// Sets the shadow sample range of the light, null on a node that is no light of the node.
+		/// </summary>
+		protected unsafe override void DoINodeSetValue(INode* node, float value)
+		{
+		    node->Record.ChangeLight(light => light.SampleRange = value);
 		}
 	}
 }

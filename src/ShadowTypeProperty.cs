@@ -1,3 +1,4 @@
+using ManagedServices;
 using System;
 using System.ComponentModel;
 
@@ -17,8 +18,8 @@ namespace SceneExplorer
 			// Wrapped the same way as the wire colour: undo is recorded inside, redraw happens
 			// outside.
 			PropertyDescriptor pd =
-					new MaxExplorerBindings.RedrawPropertyDecorator(
-						new MaxExplorerBindings.UndoablePropertyDecorator(new ShadowTypeProperty()));
+					new RedrawPropertyDecorator(
+						UndoablePropertyDecorator.Create(new ShadowTypeProperty()));
 
 			return pd;
 		}
@@ -43,6 +44,22 @@ namespace SceneExplorer
 				base(ShadowTypeProperty.GetName(),
 					global::SceneExplorer.Properties.SceneExplorerResources.ShadowTypeProperty)
 		{
+		}
+
+		/// <summary>
+		/// Reads the shadow type of the light, null on a node that is no light of the node.
+		/// </summary>
+		protected unsafe override object DoINodeGetValue(INode* node)
+		{
+		    return node->Record.ReadLight(light => (ManagedShadowType)light.ShadowType);
+		}
+
+		/// <summary>
+		/// Sets the shadow type of the light, null on a node that is no light of the node.
+		/// </summary>
+		protected unsafe override void DoINodeSetValue(INode* node, ManagedShadowType value)
+		{
+		    node->Record.ChangeLight(light => light.ShadowType = (int)value);
 		}
 	}
 }

@@ -110,6 +110,19 @@ namespace SceneExplorer
 
         #endregion Command Implementation
 
+        /// <summary>
+        /// Sets the host's flag that makes it mark the dependents of nodes for the explorers.
+        /// </summary>
+        private static void FlagDependentsForSceneExplorer(bool flag)
+        {
+            ManagedServices.Scene.Current.DependentsFlagged = flag;
+        }
+
+        private static bool IsDependentsFlaggedInSceneExplorer()
+        {
+            return ManagedServices.Scene.Current.DependentsFlagged;
+        }
+
         private static readonly string kName = SceneExplorerResources.GetResourceManager().GetString("ShowDependenciesCommandName");
 
         private static volatile int sEnabledExplorerCount = 0;

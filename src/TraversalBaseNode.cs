@@ -8,13 +8,22 @@ namespace SceneExplorer
 {
 	//! \brief Base class for SXS traversable entities
 	//! \ingroup SceneExplorer
-	public abstract class TraversalBaseNode : INodeTraversalNodeBase, ReferenceMessageObserver
+	public abstract class TraversalBaseNode : INodeTraversalNode, ReferenceMessageObserver
 	{
 		protected string mCustomizedName;
 		protected List<TraversalNode> mCustomizedChildren;
 		protected ReferenceTargetTracker mTracker;
 		protected bool mNotifySuspended;
 		protected bool mPropertyDirty;
+
+		/// <summary>
+		/// Tracks the scene node so the data node reads null once the node is deleted.
+		/// </summary>
+		protected unsafe TraversalBaseNode(INode* pNode)
+			: base(pNode)
+		{
+			mTracker = null == pNode ? null : new ReferenceTargetTracker((ReferenceTarget*)pNode);
+		}
 
 		#region INodeTraversalBase overrides
 

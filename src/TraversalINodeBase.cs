@@ -5,5 +5,5 @@ namespace SceneExplorer
     /// <summary>
     /// Builds an INode traversal node from a raw scene node pointer.
     /// </summary>
-    unsafe delegate INodeTraversalNodeBase TraversalNodeBuilder(INode* node);   
+    unsafe delegate INodeTraversalNode TraversalNodeBuilder(INode* node);   
 }

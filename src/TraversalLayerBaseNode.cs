@@ -2,6 +2,8 @@ using ExplorerFramework;
 using MaxExplorerBindings;
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using ManagedServices;
 using System.Runtime.InteropServices;
 
 namespace SceneExplorer
@@ -9,6 +11,48 @@ namespace SceneExplorer
     //! \brief Base traversal node implementation for ILayer traversal node
     public partial class TraversalLayerBaseNode : ReferenceTargetTraversalNode, ITraversalILayer
     {
+        //! \brief Constructs the node over a layer
+        //! \param layer The layer (as a reference target)
+        public unsafe TraversalLayerBaseNode(ReferenceTarget* layer)
+            : base(layer)
+        {
+            mCustomizedChildren = new List<TraversalNode>();
+        }
+
+        //! \brief Makes this layer the active (current) layer
+        public unsafe void SetActive()
+        {
+            Scene.Current.ActiveLayer = GetILayer()->Record;
+        }
+
+        //! \brief Test if this layer is the active (current) layer
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool IsActive()
+        {
+            return Scene.Current.ActiveLayer == GetILayer()->Record;
+        }
+
+        //! \brief Test if any node of this layer or of its child layers is a scene xref node
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool HasSceneXRefNodesInHierarchy()
+        {
+            return HasSceneXRefNodes(GetILayer()->Record);
+        }
+
+        private static bool HasSceneXRefNodes(SceneLayer layer)
+        {
+            return layer.Nodes.Any(node => node.IsSceneXRef) || layer.ChildLayers.Any(HasSceneXRefNodes);
+        }
+
+        //! \brief Gets the name of the scene the layer is from
+        public string SceneName
+        {
+            get { return Scene.Current.FileName; }
+        }
+
+        private LayerNodeComparer mComparer;
+        private List<TraversalNode> mCustomizedChildren;
+
         //! \brief Test equality with another object
         //! \param other The object to compare against
         //! \return True if the objects are equal, false otherwise

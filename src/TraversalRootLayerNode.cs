@@ -8,7 +8,7 @@ namespace SceneExplorer
         public unsafe TraversalRootLayerNode()
             : base((INode*)null)
         {
-            
+            mCustomizedName = Name();
         }
 
         private static string Name()

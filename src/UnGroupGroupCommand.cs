@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.Text;
 
 using ExplorerFramework;
@@ -18,7 +19,7 @@ namespace SceneExplorer
             // Only the undo wrapper is applied, so ungrouping can be undone but is not decorated
             // for visibility refresh like node selection.
             Command resultCommand = 
-                new MaxExplorerBindings.UndoableCommand(
+                new UndoableCommand(
                 new UnGroupGroupCommand());
             return resultCommand;
         }
@@ -46,5 +47,17 @@ namespace SceneExplorer
         /// yields null.
         /// </summary>
         private static readonly string kName = SceneExplorerResources.GetResourceManager().GetString("UngroupGroupCommandName");
+
+        /// <summary>
+        /// Dissolves the selected groups. Other nodes are left alone.
+        /// </summary>
+        public override void Execute()
+        {
+            foreach (SceneNode node in ExplorerSelection.GetSceneNodes(Explorer))
+            {
+                if (node.GroupHead)
+                    Scene.Current.Ungroup(node);
+            }
+        }
     }
 }

@@ -1,5 +1,7 @@
 using System.Windows.Forms;
 
+using ManagedServices;
+
 using ClrExplorerFramework = ExplorerFramework;
 using ClrCSharpUtilities = CSharpUtilities;
 
@@ -16,6 +18,19 @@ namespace SceneExplorer
         public UndoableCommand(ExplorerFramework.Command wrappedCommand) : base(wrappedCommand)
         {
             mCanceled = false;
+        }
+        /// <summary>
+        /// Runs the wrapped command as one host undo entry named after the command; a canceled
+        /// run leaves no entry.
+        /// </summary>
+        public override void Execute()
+        {
+            Scene.Current.BeginHold();
+            base.Execute();
+            if (mCanceled)
+                Scene.Current.CancelHold();
+            else
+                Scene.Current.AcceptHold(Name);
         }
         ///<summary>
         ///Called to cancel execution of the command.

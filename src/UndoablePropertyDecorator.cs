@@ -30,5 +30,15 @@ namespace SceneExplorer
         {
         }
         #endregion
+
+        /// <summary>
+        /// Sets the value and records the old one with the host's hold, so undo restores it.
+        /// </summary>
+        public override void SetValue(object component, object value)
+        {
+            object oldValue = GetValue(component);
+            base.SetValue(component, value);
+            ManagedServices.Scene.Current.Put(() => base.SetValue(component, oldValue));
+        }
     }
 }

@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.Text;
 
 using ExplorerFramework;
@@ -45,5 +46,13 @@ namespace SceneExplorer
         /// yields null.
         /// </summary>
         private static readonly string kName = SceneExplorerResources.GetResourceManager().GetString("UnloadContainerCommandName");
+
+        /// <summary>
+        /// Unloads the selected containers.
+        /// </summary>
+        public override void Execute()
+        {
+            ExplorerSelection.ChangeContainers(Explorer, container => container.Loaded = false);
+        }
     }
 }

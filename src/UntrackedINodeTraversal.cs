@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ExplorerFramework;
-using CSharpUtilities.Diagnostics;
 
 namespace SceneExplorer
 {
@@ -20,7 +19,7 @@ namespace SceneExplorer
     /// Encapsulates implementation specific INode enumeration methods with iterator
     /// semantics, to be provided by derived classes.
     /// </summary>
-    protected unsafe override IEnumerator<INodeTraversalNodeBase> GetChildEnumerator(INode* parent)
+    protected unsafe override IEnumerator<TraversalNode> GetChildEnumerator(INode* parent)
     {
       // Only the direct node children are enumerated here; unlike the xref traversal, scene xrefs
       // are not included.

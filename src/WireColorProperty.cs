@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.ComponentModel;
 using System.Drawing;
 
@@ -18,8 +19,8 @@ namespace SceneExplorer
 			// outside it, so a colour edit is recorded for undo and then triggers a viewport
 			// redraw.
 			PropertyDescriptor pd =
-					new MaxExplorerBindings.RedrawPropertyDecorator(
-						new MaxExplorerBindings.UndoablePropertyDecorator(new WireColorProperty()));
+					new RedrawPropertyDecorator(
+						UndoablePropertyDecorator.Create(new WireColorProperty()));
 
 			return pd;
 		}
@@ -42,6 +43,22 @@ namespace SceneExplorer
 		/// </summary>
 		protected WireColorProperty() : base(WireColorProperty.GetName(), global::SceneExplorer.Properties.SceneExplorerResources.WireColorProperty)
 		{
+		}
+
+		/// <summary>
+		/// Reads the wire colour of the node.
+		/// </summary>
+		protected unsafe override object DoINodeGetValue(INode* node)
+		{
+		    return node->Record.WireColor;
+		}
+
+		/// <summary>
+		/// Sets the wire colour of the node.
+		/// </summary>
+		protected unsafe override void DoINodeSetValue(INode* node, Color value)
+		{
+		    node->Record.WireColor = value;
 		}
 	}
 }

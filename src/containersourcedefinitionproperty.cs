@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -83,6 +84,14 @@ namespace SceneExplorer
             : base(ContainerSourceDefinitionProperty.GetName(),
             SceneExplorerResources.GetResourceManager().GetString("ContainerSourceDefinition"))
         {
+        }
+
+        /// <summary>
+        /// Reads the source definition of the container, null on a node that is no container of the node.
+        /// </summary>
+        protected unsafe override object DoINodeGetValue(INode* node)
+        {
+            return node->Record.ReadContainer(container => container.SourceDefinition);
         }
     }
 }

@@ -1,3 +1,4 @@
+using ManagedServices;
 using System.ComponentModel;
 using System.Linq;
 using System.Text;
@@ -49,6 +50,22 @@ namespace SceneExplorer
             : base(LightMapBiasProperty.GetName(), 
             SceneExplorerResources.GetResourceManager().GetString("LightMapBiasProperty"))
         {
+        }
+
+        /// <summary>
+        /// Reads the shadow map bias of the light, null on a node that is no light of the node.
+        /// </summary>
+        protected unsafe override object DoINodeGetValue(INode* node)
+        {
+            return node->Record.ReadLight(light => light.MapBias);
+        }
+
+        /// <summary>
+        /// Sets the shadow map bias of the light, null on a node that is no light of the node.
+        /// </summary>
+        protected unsafe override void DoINodeSetValue(INode* node, float value)
+        {
+            node->Record.ChangeLight(light => light.MapBias = value);
         }
     }
 }

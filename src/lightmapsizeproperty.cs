@@ -1,3 +1,4 @@
+using ManagedServices;
 using System;
 using System.ComponentModel;
 using System.Text;
@@ -46,6 +47,22 @@ namespace SceneExplorer
             : base(LightMapSizeProperty.GetName(), 
             SceneExplorerResources.GetResourceManager().GetString("ShadowMapSizeProperty"))
         {
+        }
+
+        /// <summary>
+        /// Reads the shadow map size of the light, null on a node that is no light of the node.
+        /// </summary>
+        protected unsafe override object DoINodeGetValue(INode* node)
+        {
+            return node->Record.ReadLight(light => light.MapSize);
+        }
+
+        /// <summary>
+        /// Sets the shadow map size of the light, null on a node that is no light of the node.
+        /// </summary>
+        protected unsafe override void DoINodeSetValue(INode* node, int value)
+        {
+            node->Record.ChangeLight(light => light.MapSize = value);
         }
     }
 }

@@ -1,3 +1,4 @@
+using ManagedServices;
 using System;
 using System.ComponentModel;
 using System.Text;
@@ -48,6 +49,22 @@ namespace SceneExplorer
             : base(LightMultiplierProperty.GetName(), 
             SceneExplorerResources.GetResourceManager().GetString("LightMultiplierProperty"))
         {
+        }
+
+        /// <summary>
+        /// Reads the multiplier of the light, null on a node that is no light of the node.
+        /// </summary>
+        protected unsafe override object DoINodeGetValue(INode* node)
+        {
+            return node->Record.ReadLight(light => light.Multiplier);
+        }
+
+        /// <summary>
+        /// Sets the multiplier of the light, null on a node that is no light of the node.
+        /// </summary>
+        protected unsafe override void DoINodeSetValue(INode* node, float value)
+        {
+            node->Record.ChangeLight(light => light.Multiplier = value);
         }
     }
 }

@@ -38,7 +38,7 @@ namespace SceneExplorer.Commands
             ClrScene3dsMax* inputNode = sceneNode.GetDataNode();
 
             if (null != inputNode)
-                for (int i = mNodeList->Count() - 1; 0 <= i; i--)
+                for (int i = mNodeList->Count - 1; 0 <= i; i--)
                 {
                     // Matches on pointer identity, not on name, and scans from the end to the
                     // start.
