@@ -9,11 +9,12 @@ namespace SceneExplorer
     /// @internalref SceneExplorer::SceneExplorerDataFacade
     public class SceneExplorerDataFacade : DataFacade
     {
-        public SceneExplorerDataFacade(String name, Traversal traversal, PropertyRegistry properties)
+        public unsafe SceneExplorerDataFacade(String name, Traversal traversal, PropertyRegistry properties)
             : base(name, traversal, properties)
         {
-            // The host calls back with the nodes that changed; the listener holds this facade.
-            unsafe
+            // The host calls back with the scene nodes that changed; the listener holds this facade.
+            // Only a tree of scene nodes listens: NodeListPredicate takes every bound node for one.
+            if (traversal is INodeTraversalBase)
             {
                 mListener = NativeNotificationListener.Allocate();
                 Module1.AllocHandle(mListener, this);
@@ -24,9 +25,9 @@ namespace SceneExplorer
         /// <summary>
         /// Stops listening to the host before the facade goes.
         /// </summary>
-        public override void Dispose()
+        public override unsafe void Dispose()
         {
-            unsafe
+            if (null != mListener)
             {
                 NativeNotificationListener.Unregister(mListener);
                 Module1.FreeHandle(mListener);
