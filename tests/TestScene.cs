@@ -51,12 +51,14 @@ namespace SceneExplorer.Tests
 
         public static object Get(string property, SceneNode node)
         {
-            return Column(property).GetValue(Find(Explorer().DataFacade, node));
+            using (DataFacade facade = Explorer().DataFacade)
+                return Column(property).GetValue(Find(facade, node));
         }
 
         public static void Set(string property, SceneNode node, object value)
         {
-            Column(property).SetValue(Find(Explorer().DataFacade, node), value);
+            using (DataFacade facade = Explorer().DataFacade)
+                Column(property).SetValue(Find(facade, node), value);
         }
 
         public static System.ComponentModel.PropertyDescriptor Column(string name)
