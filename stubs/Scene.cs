@@ -281,6 +281,8 @@ namespace ManagedServices
             Selection.Clear();
             NamedSelectionSets.Clear();
             UndoEntries.Clear();
+            mUndoRestores.Clear();
+            Holds.Clear();
             TrackViewNodes.Clear();
             RedrawCount = 0;
             CurrentMaterial = TrackViewName = TrackViewLayout = FilePickerAnswer = null;
