@@ -279,7 +279,8 @@ namespace ExplorerFramework
         /// <summary>Rebuilds the tree from the scene.</summary>
         public void Refresh()
         {
-            mBound.Clear();
+            if (null != RootNode)
+                Unbind(RootNode);
             RootNode = Traversal.Build();
             BindTree(RootNode);
         }
@@ -291,19 +292,29 @@ namespace ExplorerFramework
                 BindTree(child);
         }
 
+        private void Unbind(TraversalNode node)
+        {
+            mBound.RemoveAll(n => ReferenceEquals(n, node));
+            node.ChildListChanged -= HandleChildListChanged;
+            foreach (TraversalNode child in node.Children)
+                Unbind(child);
+        }
+
         protected virtual void BindNode(TraversalNode node)
         {
             mBound.Add(node);
             node.ChildListChanged += HandleChildListChanged;
         }
 
+        /// <summary>Rebuilds the children of a node whose child list changed.</summary>
         private void HandleChildListChanged(object sender, EventArgs e)
         {
             TraversalNode node = (TraversalNode)sender;
+            foreach (TraversalNode child in node.Children)
+                Unbind(child);
             Traversal.Expand(node);
             foreach (TraversalNode child in node.Children)
-                if (!mBound.Contains(child))
-                    BindTree(child);
+                BindTree(child);
         }
 
         public List<TraversalNode> FindAll(Predicate<TraversalNode> match)

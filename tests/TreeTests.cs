@@ -115,9 +115,9 @@ namespace SceneExplorer.Tests
             box.Name = "Box";
             Assert.Equal(1, untrackedChanges);
 
-            // A hierarchy change rebuilds the children.
-            Node("Lid", Ids.GeomObject, other);
-            Assert.Single(Find(facade, other).Children);
+            // A hierarchy change rebuilds the children, and the facade binds the new ones.
+            SceneNode lid = Node("Lid", Ids.GeomObject, other);
+            Assert.Same(Find(facade, lid), Find(facade, other).Children.Single());
         }
 
         [Fact]
