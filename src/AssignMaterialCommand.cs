@@ -1,7 +1,7 @@
-using ManagedServices;
 using System.Collections.Generic;
 using ExplorerFramework;
 using MaxExplorerBindings;
+using ManagedServices;
 
 namespace SceneExplorer
 {

@@ -1,9 +1,9 @@
-using ManagedServices;
 using System;
 using System.Text;
 using System.Resources;
 using ExplorerFramework;
 using MaxExplorerBindings;
+using ManagedServices;
 
 namespace SceneExplorer
 {

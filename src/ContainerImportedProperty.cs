@@ -1,4 +1,3 @@
-using ManagedServices;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -7,6 +6,7 @@ using System.Text;
 using ExplorerFramework;
 
 using MaxExplorerBindings;
+using ManagedServices;
 
 namespace SceneExplorer
 {

@@ -1,8 +1,8 @@
-using ManagedServices;
 using System.Resources;
 using System.Runtime.InteropServices;
 
 using ExplorerFramework;
+using ManagedServices;
 
 namespace SceneExplorer
 {

@@ -1,10 +1,10 @@
-using ManagedServices;
 using System;
 using System.Text;
 using System.Resources;
 using ExplorerFramework;
 using CSharpUtilities;
 using MaxExplorerBindings;
+using ManagedServices;
 
 namespace SceneExplorer
 {

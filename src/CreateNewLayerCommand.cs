@@ -1,7 +1,7 @@
-using ManagedServices;
 using System.Resources;
 using System.Runtime.InteropServices;
 using ExplorerFramework;
+using ManagedServices;
 
 namespace SceneExplorer
 {

@@ -1,7 +1,7 @@
-using ManagedServices;
 using System;
 using ExplorerFramework;
 using MaxExplorerBindings;
+using ManagedServices;
 
 namespace SceneExplorer
 {

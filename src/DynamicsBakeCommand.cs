@@ -1,8 +1,8 @@
-using ManagedServices;
 using ExplorerFramework;
 using MaxExplorerBindings;
 using System.Resources;
 using System.Runtime.InteropServices;
+using ManagedServices;
 
 namespace SceneExplorer
 {

@@ -1,7 +1,7 @@
-using ManagedServices;
 using ExplorerFramework;
 using System.Resources;
 using System.Runtime.InteropServices;
+using ManagedServices;
 
 namespace SceneExplorer
 {

@@ -1,4 +1,3 @@
-using ManagedServices;
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -8,6 +7,7 @@ using System.Text;
 using ExplorerFramework;
 
 using MaxExplorerBindings;
+using ManagedServices;
 
 namespace SceneExplorer
 {

@@ -1,4 +1,3 @@
-using ManagedServices;
 using System;
 using System.ComponentModel;
 using System.Text;
@@ -6,6 +5,7 @@ using System.Text;
 using ExplorerFramework;
 
 using MaxExplorerBindings;
+using ManagedServices;
 
 namespace SceneExplorer
 {

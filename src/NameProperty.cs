@@ -1,10 +1,10 @@
-using ManagedServices;
 using System.ComponentModel;
 using System.Text;
 
 using ExplorerFramework;
 
 using MaxExplorerBindings;
+using ManagedServices;
 
 namespace SceneExplorer
 {

@@ -1,9 +1,9 @@
-using ManagedServices;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Text;
 
 using MaxExplorerBindings;
+using ManagedServices;
 
 namespace SceneExplorer
 {

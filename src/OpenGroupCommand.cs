@@ -1,8 +1,8 @@
-using ManagedServices;
 using System.Resources;
 using System.Text;
 using ExplorerFramework;
 using MaxExplorerBindings;
+using ManagedServices;
 
 namespace SceneExplorer
 {

@@ -1,6 +1,6 @@
-using ManagedServices;
 using System.Resources;
 using System.Text;
+using ManagedServices;
 
 namespace SceneExplorer
 {

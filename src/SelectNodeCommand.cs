@@ -1,6 +1,6 @@
-using ManagedServices;
 using ExplorerFramework;
 using CSharpUtilities;
+using ManagedServices;
 
 namespace SceneExplorer
 {

@@ -1,5 +1,5 @@
-using ManagedServices;
 using ExplorerFramework;
+using ManagedServices;
 
 namespace SceneExplorer
 {

@@ -1,7 +1,7 @@
-using ManagedServices;
 using System;
 using System.ComponentModel;
 using ExplorerFramework;
+using ManagedServices;
 
 namespace SceneExplorer
 {

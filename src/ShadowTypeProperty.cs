@@ -1,6 +1,6 @@
-using ManagedServices;
 using System;
 using System.ComponentModel;
+using ManagedServices;
 
 namespace SceneExplorer
 {

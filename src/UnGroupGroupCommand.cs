@@ -1,7 +1,7 @@
-using ManagedServices;
 using System.Text;
 
 using ExplorerFramework;
+using ManagedServices;
 
 namespace SceneExplorer
 {

@@ -1,6 +1,6 @@
-using ManagedServices;
 using System.ComponentModel;
 using System.Drawing;
+using ManagedServices;
 
 namespace SceneExplorer
 {
