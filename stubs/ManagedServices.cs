@@ -174,8 +174,6 @@ namespace ManagedServices
             return clone.Native;
         }
 
-        public int CloneCount { get { return mClones.Count; } }
-
         public void Dispose()
         {
             mClones.Clear();

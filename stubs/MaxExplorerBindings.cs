@@ -113,8 +113,8 @@ namespace MaxExplorerBindings
         }
     }
 
-    /// <summary>A name that sorts naturally.</summary>
-    public class SortableName : IComparable
+    /// <summary>A name the explorer sorts by.</summary>
+    public class SortableName
     {
         public SortableName(string name)
         {
@@ -122,12 +122,6 @@ namespace MaxExplorerBindings
         }
 
         public string Name { get; private set; }
-
-        public int CompareTo(object other)
-        {
-            SortableName name = other as SortableName;
-            return string.Compare(Name, null == name ? null : name.Name, StringComparison.CurrentCultureIgnoreCase);
-        }
 
         public override string ToString()
         {

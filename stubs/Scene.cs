@@ -282,7 +282,7 @@ namespace ManagedServices
             NamedSelectionSets.Clear();
             UndoEntries.Clear();
             mUndoRestores.Clear();
-            Holds.Clear();
+            mHolds.Clear();
             TrackViewNodes.Clear();
             RedrawCount = 0;
             CurrentMaterial = TrackViewName = TrackViewLayout = FilePickerAnswer = null;
@@ -393,27 +393,27 @@ namespace ManagedServices
         }
 
         /// <summary>Undo: the host's hold. Put records only between Begin and Accept.</summary>
-        public readonly Stack<List<Action>> Holds = new Stack<List<Action>>();
+        private readonly Stack<List<Action>> mHolds = new Stack<List<Action>>();
         private readonly List<List<Action>> mUndoRestores = new List<List<Action>>();
 
-        public bool Holding { get { return 0 < Holds.Count; } }
+        public bool Holding { get { return 0 < mHolds.Count; } }
 
         public void BeginHold()
         {
-            Holds.Push(new List<Action>());
+            mHolds.Push(new List<Action>());
         }
 
         public void Put(Action restore)
         {
             if (Holding)
-                Holds.Peek().Add(restore);
+                mHolds.Peek().Add(restore);
         }
 
         public void AcceptHold(string label)
         {
-            List<Action> restores = Holds.Pop();
+            List<Action> restores = mHolds.Pop();
             if (Holding)
-                Holds.Peek().AddRange(restores);
+                mHolds.Peek().AddRange(restores);
             else
             {
                 UndoEntries.Add(label);
@@ -423,7 +423,7 @@ namespace ManagedServices
 
         public void CancelHold()
         {
-            Holds.Pop();
+            mHolds.Pop();
         }
 
         /// <summary>Undoes the last entry.</summary>
