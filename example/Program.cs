@@ -89,9 +89,9 @@ internal static class Program
             {
                 Do(words);
             }
-            catch (ArgumentException error)
+            catch (Exception error)
             {
-                Console.WriteLine("error: " + error.Message);
+                Console.WriteLine("error: " + (error is IndexOutOfRangeException ? "a word is missing" : error.Message));
             }
         }
         return 0;
@@ -196,9 +196,10 @@ internal static class Program
     private static IFilterItem Filter(string name)
     {
         var property = typeof(SceneExplorerFilterModel).GetProperty(name);
-        if (null == property || !typeof(IFilterItem).IsAssignableFrom(property.PropertyType))
+        IFilterItem filter = null == property ? null : property.GetValue(sFilter) as IFilterItem;
+        if (null == filter)
             throw new ArgumentException("unknown filter " + name);
-        return (IFilterItem)property.GetValue(sFilter);
+        return filter;
     }
 
     private static void Show()

@@ -1,11 +1,11 @@
-using System.Collections.Generic;
-using ManagedServices;
 using System;
 using System.Text;
 using System.Resources;
 using ExplorerFramework;
 using CSharpUtilities;
 using MaxExplorerBindings;
+using System.Collections.Generic;
+using ManagedServices;
 
 namespace SceneExplorer
 {

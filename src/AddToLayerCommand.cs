@@ -97,25 +97,25 @@ namespace SceneExplorer
 		/// </summary>
 		public override unsafe void Execute()
 		{
-		    if (null == mTargetLayer)
-		        return;
+			if (null == mTargetLayer)
+				return;
 
-		    SceneLayer target = mTargetLayer.GetILayer()->Record;
-		    foreach (TraversalNode node in Explorer.GetSelectedNodes(false, true, true))
-		    {
-		        switch (node)
-		        {
-		            case ITraversalINode inode:
-		                if (!inode.IsSceneXRefNode())
-		                    inode.GetINode()->Record.Layer = target;
-		                break;
-		            case ITraversalILayer ilayer:
-		                SceneLayer layer = ilayer.GetILayer()->Record;
-		                if (layer != target && !ilayer.HasSceneXRefNodesInHierarchy())
-		                    layer.Parent = target;
-		                break;
-		        }
-		    }
+			SceneLayer target = mTargetLayer.GetILayer()->Record;
+			foreach (TraversalNode node in Explorer.GetSelectedNodes(false, true, true))
+			{
+				switch (node)
+				{
+					case ITraversalINode inode:
+						if (!inode.IsSceneXRefNode())
+							inode.GetINode()->Record.Layer = target;
+						break;
+					case ITraversalILayer ilayer:
+						SceneLayer layer = ilayer.GetILayer()->Record;
+						if (layer != target && !ilayer.HasSceneXRefNodesInHierarchy())
+							layer.Parent = target;
+						break;
+				}
+			}
 		}
 	}
 }

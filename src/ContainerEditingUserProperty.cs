@@ -2,7 +2,6 @@ using System.Resources;
 using System.Runtime.InteropServices;
 
 using ExplorerFramework;
-using ManagedServices;
 
 namespace SceneExplorer
 {

@@ -6,7 +6,6 @@ using System.Text;
 using ExplorerFramework;
 
 using MaxExplorerBindings;
-using ManagedServices;
 
 namespace SceneExplorer
 {
@@ -88,7 +87,7 @@ namespace SceneExplorer
         }
 
         /// <summary>
-        /// Reads the definition the container inherits, null on a node that is no container of the node.
+        /// Reads the definition the node's container inherits; null when the node is no container.
         /// </summary>
         protected unsafe override object DoINodeGetValue(INode* node)
         {

@@ -5,7 +5,6 @@ using System.Text;
 using ExplorerFramework;
 
 using MaxExplorerBindings;
-using ManagedServices;
 
 namespace SceneExplorer
 {
@@ -60,7 +59,7 @@ namespace SceneExplorer
         }
 
         /// <summary>
-        /// Reads the loaded state of the container, null on a node that is no container of the node.
+        /// Reads the loaded state of the node's container; null when the node is no container.
         /// </summary>
         protected unsafe override object DoINodeGetValue(INode* node)
         {
@@ -68,7 +67,7 @@ namespace SceneExplorer
         }
 
         /// <summary>
-        /// Sets the loaded state of the container, null on a node that is no container of the node.
+        /// Sets the loaded state of the node's container; a node that is no container is left as it is.
         /// </summary>
         protected unsafe override void DoINodeSetValue(INode* node, bool value)
         {

@@ -5,7 +5,6 @@ using System.Text;
 using ExplorerFramework;
 
 using MaxExplorerBindings;
-using ManagedServices;
 
 namespace SceneExplorer
 {
@@ -61,7 +60,7 @@ namespace SceneExplorer
         }
 
         /// <summary>
-        /// Reads the override state of the container, null on a node that is no container of the node.
+        /// Reads the override state of the node's container; null when the node is no container.
         /// </summary>
         protected unsafe override object DoINodeGetValue(INode* node)
         {
@@ -69,7 +68,7 @@ namespace SceneExplorer
         }
 
         /// <summary>
-        /// Sets the override state of the container, null on a node that is no container of the node.
+        /// Sets the override state of the node's container; a node that is no container is left as it is.
         /// </summary>
         protected unsafe override void DoINodeSetValue(INode* node, bool value)
         {

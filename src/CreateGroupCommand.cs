@@ -1,10 +1,10 @@
-using System.Collections.Generic;
-using ManagedServices;
 using System;
 using System.Text;
 using System.Resources;
 using ExplorerFramework;
 using MaxExplorerBindings;
+using System.Collections.Generic;
+using ManagedServices;
 
 namespace SceneExplorer
 {

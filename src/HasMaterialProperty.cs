@@ -7,7 +7,6 @@ using System.Text;
 using ExplorerFramework;
 
 using MaxExplorerBindings;
-using ManagedServices;
 
 namespace SceneExplorer
 {

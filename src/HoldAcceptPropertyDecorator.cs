@@ -20,7 +20,9 @@ namespace SceneExplorer
          // gives the undo label for a name edit.
          mUndoText = System.String.Format(SceneExplorer.SceneExplorerResources.GetResourceManager().GetString("EditPrefix"), decorated.Name);
       }
+      #endregion
 
+      #region Public
       /// <summary>
       /// Sets the value as one host undo entry labelled with the undo text.
       /// </summary>

@@ -6,7 +6,6 @@ using ExplorerFramework;
 
 using MaxExplorerBindings;
 
-using ManagedServices;
 
 namespace SceneExplorer
 {
@@ -69,7 +68,7 @@ namespace SceneExplorer
         }
 
         /// <summary>
-        /// The colour of a light; null on a node that is no light.
+        /// Reads the colour of the node's light; null when the node is no light.
         /// </summary>
         protected unsafe override object DoINodeGetValue(INode* node)
         {

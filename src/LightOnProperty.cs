@@ -5,7 +5,6 @@ using System.Text;
 using ExplorerFramework;
 
 using MaxExplorerBindings;
-using ManagedServices;
 
 namespace SceneExplorer
 {
@@ -52,7 +51,7 @@ namespace SceneExplorer
         }
 
         /// <summary>
-        /// Reads the on state of the light, null on a node that is no light of the node.
+        /// Reads the on state of the node's light; null when the node is no light.
         /// </summary>
         protected unsafe override object DoINodeGetValue(INode* node)
         {
@@ -60,7 +59,7 @@ namespace SceneExplorer
         }
 
         /// <summary>
-        /// Sets the on state of the light, null on a node that is no light of the node.
+        /// Sets the on state of the node's light; a node that is no light is left as it is.
         /// </summary>
         protected unsafe override void DoINodeSetValue(INode* node, bool value)
         {

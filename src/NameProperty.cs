@@ -4,7 +4,6 @@ using System.Text;
 using ExplorerFramework;
 
 using MaxExplorerBindings;
-using ManagedServices;
 
 namespace SceneExplorer
 {

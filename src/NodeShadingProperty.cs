@@ -36,7 +36,7 @@ namespace SceneExplorer
 		/// </summary>
 		public static PropertyDescriptor CreateIlluminateProperty()
 		{
-		    return CreateShadingProperty("Illuminate in Lightmap", "IlluminateProperty", DisplayFlags.Illuminate);
+			return CreateShadingProperty("Illuminate in Lightmap", "IlluminateProperty", DisplayFlags.Illuminate);
 		}
 
 		/// <summary>
@@ -44,7 +44,7 @@ namespace SceneExplorer
 		/// </summary>
 		public static PropertyDescriptor CreateLockedProperty()
 		{
-		    return CreateShadingProperty("Locked", "LockedProperty", DisplayFlags.Locked);
+			return CreateShadingProperty("Locked", "LockedProperty", DisplayFlags.Locked);
 		}
 
 		/// <summary>
@@ -52,33 +52,33 @@ namespace SceneExplorer
 		/// </summary>
 		public static PropertyDescriptor CreateShadowingProperty()
 		{
-		    return CreateShadingProperty("Shadowing in Lightmap", "ShadowingProperty", DisplayFlags.Shadowing);
+			return CreateShadingProperty("Shadowing in Lightmap", "ShadowingProperty", DisplayFlags.Shadowing);
 		}
 
 		private static unsafe PropertyDescriptor CreateShadingProperty(string propertyName, string displayNameResourceKey, DisplayFlags flag)
 		{
-		    return Create(propertyName, displayNameResourceKey,
-		        node => node->Record.GetFlag(flag), (node, value) => node->Record.SetFlag(flag, value));
+			return Create(propertyName, displayNameResourceKey,
+				node => node->Record.GetFlag(flag), (node, value) => node->Record.SetFlag(flag, value));
 		}
 
 		/// <summary>
 		/// (Internal Use Only) Constructor taking the attribute's getter and setter.
 		/// </summary>
 		protected NodeShadingProperty(string propertyName, string displayNameResourceKey, A.bd getter, A.be setter)
-		    : base(propertyName, SceneExplorerResources.GetString(displayNameResourceKey))
+			: base(propertyName, SceneExplorerResources.GetString(displayNameResourceKey))
 		{
-		    mGetter = getter;
-		    mSetter = setter;
+			mGetter = getter;
+			mSetter = setter;
 		}
 
 		protected unsafe override object DoINodeGetValue(INode* node)
 		{
-		    return mGetter(node);
+			return mGetter(node);
 		}
 
 		protected unsafe override void DoINodeSetValue(INode* node, bool value)
 		{
-		    mSetter(node, value);
+			mSetter(node, value);
 		}
 
 		private readonly A.bd mGetter;

@@ -1,6 +1,5 @@
 using System.Resources;
 using System.Text;
-using ManagedServices;
 
 namespace SceneExplorer
 {

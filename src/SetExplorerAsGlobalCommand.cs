@@ -1,5 +1,4 @@
 using ExplorerFramework;
-using ManagedServices;
 
 namespace SceneExplorer
 {
@@ -68,7 +67,7 @@ namespace SceneExplorer
     /// </summary>
     public override void Execute()
     {
-        Explorer.GlobalSelection = true;
+      Explorer.GlobalSelection = true;
     }
   }
 }

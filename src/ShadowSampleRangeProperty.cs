@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using ExplorerFramework;
-using ManagedServices;
 
 namespace SceneExplorer
 {
@@ -49,19 +48,19 @@ namespace SceneExplorer
 		}
 
 		/// <summary>
-		/// Reads the shadow sample range of the light, null on a node that is no light of the node.
+		/// Reads the shadow sample range of the node's light; null when the node is no light.
 		/// </summary>
 		protected unsafe override object DoINodeGetValue(INode* node)
 		{
-		    return node->Record.ReadLight(light => light.SampleRange);
+			return node->Record.ReadLight(light => light.SampleRange);
 		}
 
 		/// <summary>
-		/// Sets the shadow sample range of the light, null on a node that is no light of the node.
+		/// Sets the shadow sample range of the node's light; a node that is no light is left as it is.
 		/// </summary>
 		protected unsafe override void DoINodeSetValue(INode* node, float value)
 		{
-		    node->Record.ChangeLight(light => light.SampleRange = value);
+			node->Record.ChangeLight(light => light.SampleRange = value);
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using ManagedServices;
 
 namespace SceneExplorer
 {
@@ -47,19 +46,19 @@ namespace SceneExplorer
 		}
 
 		/// <summary>
-		/// Reads the shadow type of the light, null on a node that is no light of the node.
+		/// Reads the shadow type of the node's light; null when the node is no light.
 		/// </summary>
 		protected unsafe override object DoINodeGetValue(INode* node)
 		{
-		    return node->Record.ReadLight(light => (ManagedShadowType)light.ShadowType);
+			return node->Record.ReadLight(light => (ManagedShadowType)light.ShadowType);
 		}
 
 		/// <summary>
-		/// Sets the shadow type of the light, null on a node that is no light of the node.
+		/// Sets the shadow type of the node's light; a node that is no light is left as it is.
 		/// </summary>
 		protected unsafe override void DoINodeSetValue(INode* node, ManagedShadowType value)
 		{
-		    node->Record.ChangeLight(light => light.ShadowType = (int)value);
+			node->Record.ChangeLight(light => light.ShadowType = (int)value);
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Drawing;
-using ManagedServices;
 
 namespace SceneExplorer
 {
@@ -50,7 +49,7 @@ namespace SceneExplorer
 		/// </summary>
 		protected unsafe override object DoINodeGetValue(INode* node)
 		{
-		    return node->Record.WireColor;
+			return node->Record.WireColor;
 		}
 
 		/// <summary>
@@ -58,7 +57,7 @@ namespace SceneExplorer
 		/// </summary>
 		protected unsafe override void DoINodeSetValue(INode* node, Color value)
 		{
-		    node->Record.WireColor = value;
+			node->Record.WireColor = value;
 		}
 	}
 }

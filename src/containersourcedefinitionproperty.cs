@@ -6,7 +6,6 @@ using System.Text;
 using ExplorerFramework;
 
 using MaxExplorerBindings;
-using ManagedServices;
 
 namespace SceneExplorer
 {
@@ -87,7 +86,7 @@ namespace SceneExplorer
         }
 
         /// <summary>
-        /// Reads the source definition of the container, null on a node that is no container of the node.
+        /// Reads the source definition of the node's container; null when the node is no container.
         /// </summary>
         protected unsafe override object DoINodeGetValue(INode* node)
         {

@@ -5,7 +5,6 @@ using System.Text;
 using ExplorerFramework;
 
 using MaxExplorerBindings;
-using ManagedServices;
 
 namespace SceneExplorer
 {
@@ -53,7 +52,7 @@ namespace SceneExplorer
         }
 
         /// <summary>
-        /// Reads the shadow map bias of the light, null on a node that is no light of the node.
+        /// Reads the shadow map bias of the node's light; null when the node is no light.
         /// </summary>
         protected unsafe override object DoINodeGetValue(INode* node)
         {
@@ -61,7 +60,7 @@ namespace SceneExplorer
         }
 
         /// <summary>
-        /// Sets the shadow map bias of the light, null on a node that is no light of the node.
+        /// Sets the shadow map bias of the node's light; a node that is no light is left as it is.
         /// </summary>
         protected unsafe override void DoINodeSetValue(INode* node, float value)
         {

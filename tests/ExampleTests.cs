@@ -15,7 +15,7 @@ namespace SceneExplorer.Tests
             string actions = Path.GetTempFileName();
             File.WriteAllLines(actions, new[]
             {
-                "layer Buildings", "node Box geometry faces=12 layer=Buildings", "node Spot light", "node Nowhere lamp",
+                "layer Buildings", "node Box geometry faces=12 layer=Buildings", "node Spot light", "node Nowhere lamp", "set Name",
                 "select Box", "command CreateGroupCommand", "command NoSuchCommand", "set Light_Intensity Spot 2.5", "filter Light", "show",
             });
             TextWriter console = Console.Out;
@@ -33,6 +33,7 @@ namespace SceneExplorer.Tests
             }
             string text = output.ToString();
             Assert.Contains("error: unknown node kind", text);
+            Assert.Contains("error: a word is missing", text);
             Assert.Contains("ran Create Group, undo entry 'Create Group'", text);
             Assert.Contains("error: unknown command NoSuchCommand", text);
             Assert.Contains("Light Intensity of Spot is now 2.5", text);
