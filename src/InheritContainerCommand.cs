@@ -85,7 +85,8 @@ namespace SceneExplorer
         }
 
         /// <summary>
-        /// Makes the selected containers inherit the definition file the user picks.
+        /// Brings the definition file the user picks into the scene as a new container that
+        /// inherits it.
         /// </summary>
         public override void Execute()
         {
@@ -93,7 +94,7 @@ namespace SceneExplorer
             if (null == definition)
                 return;
 
-            ExplorerSelection.ChangeContainers(Explorer, container =>
+            Scene.Current.CreateContainer(new SceneNode[0]).ChangeContainer(container =>
             {
                 container.Inherited = definition;
                 container.SourceDefinition = definition;

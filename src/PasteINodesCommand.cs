@@ -2,6 +2,7 @@ using System;
 using ExplorerFramework;
 using MaxExplorerBindings;
 using ManagedServices;
+using System.Collections.Generic;
 
 namespace SceneExplorer
 {
@@ -50,19 +51,28 @@ namespace SceneExplorer
         }
 
         /// <summary>
-        /// Moves the clipboard's nodes under the target node; a copy clip pastes clones of them.
+        /// Moves the clipboard's nodes under the target node as they were: a node whose parent is
+        /// on the clipboard too stays under that parent. A copy clip pastes clones of them.
         /// </summary>
         public override unsafe void Execute()
         {
             INode* parent = ((INodeTraversalNode)Node).GetDataNode();
             ExplorerNodesClipData data = ExplorerNodesClipboard.GetData();
+            Dictionary<TraversalNode, IntPtr> pasted = new Dictionary<TraversalNode, IntPtr>();
             foreach (INodeTraversalNode node in data.Nodes)
             {
                 INode* child = node.GetDataNode();
                 if (null != parent && null != child)
                 {
-                    mNodeLinkManager.Link(data.IsCopy ? mNodeCloneManager.Clone(child) : child, parent);
+                    pasted[node] = (IntPtr)(data.IsCopy ? mNodeCloneManager.Clone(child) : child);
                 }
+            }
+            foreach (KeyValuePair<TraversalNode, IntPtr> entry in pasted)
+            {
+                IntPtr pastedParent;
+                if (null == entry.Key.ParentNode || !pasted.TryGetValue(entry.Key.ParentNode, out pastedParent))
+                    pastedParent = (IntPtr)parent;
+                mNodeLinkManager.Link((INode*)entry.Value, (INode*)pastedParent);
             }
         }
 

@@ -92,27 +92,30 @@ namespace SceneExplorer.Tests
         public void CutAndPaste()
         {
             Scene scene = Reset();
-            SceneNode box = Node("Box"), ball = Node("Ball");
+            SceneNode box = Node("Box"), ball = Node("Ball"), seed = Node("Seed", Ids.GeomObject, ball);
             var explorer = Explorer();
             ExplorerNodesClipboard.SetData(null);
             Command paste = PasteINodesCommand.Create();
             Assert.False(Run(paste, explorer));
 
-            Select(explorer, ball);
+            Select(explorer, seed, ball);
             Assert.True(Run(CutNodesCommand.Create(), explorer));
             Assert.False(ExplorerNodesClipboard.GetData().IsCopy);
             ((NodeCommand)((CommandDecoratorAdapter)paste).Decorated).Node = Find(explorer.DataFacade, box);
             Assert.True(Run(paste, explorer));
             Assert.Same(box, ball.Parent);
-            Assert.Equal(2, scene.AllNodes.Count());
+            Assert.Same(ball, seed.Parent);
+            Assert.Equal(3, scene.AllNodes.Count());
 
-            // A copy clip pastes clones.
-            ExplorerNodesClipboard.SetData(new ExplorerNodesClipData(new[] { (INodeTraversalNode)Find(explorer.DataFacade, box) }, true));
+            // A copy clip pastes clones, the branch as it was.
+            Select(explorer, ball);
+            ExplorerNodesClipboard.SetData(new ExplorerNodesClipData(explorer.GetSelectedNodes(true, true, false).OfType<INodeTraversalNode>(), true));
             Command copy = PasteINodesCommand.Create();
-            ((NodeCommand)((CommandDecoratorAdapter)copy).Decorated).Node = Find(explorer.DataFacade, ball);
+            ((NodeCommand)((CommandDecoratorAdapter)copy).Decorated).Node = Find(explorer.DataFacade, seed);
             Assert.True(Run(copy, explorer));
-            Assert.Equal(new[] { "Box" }, ball.Children.Select(n => n.Name));
-            Assert.Same(scene.Root, box.Parent);
+            SceneNode ballCopy = seed.Children.Single();
+            Assert.Equal(new[] { "Ball", "Seed" }, new[] { ballCopy.Name, ballCopy.Children.Single().Name });
+            Assert.Same(box, ball.Parent);
         }
 
         [Fact]

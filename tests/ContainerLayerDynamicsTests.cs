@@ -66,11 +66,17 @@ namespace SceneExplorer.Tests
             Assert.True(street.Container.Editing);
             Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { street.Container.Reloads, street.Container.Updates, street.Container.Saves, street.Container.Merges });
 
+            // Inherit brings the picked definition in as a new container, whatever the selection.
+            Select(explorer);
             Run(InheritContainerCommand.Create(), explorer);
-            Assert.Equal("old.maxc", Get("Container Inherited", street));
+            Assert.Equal(2, scene.AllNodes.Count());
             scene.FilePickerAnswer = "Street.maxc";
             Run(InheritContainerCommand.Create(), explorer);
-            Assert.Equal("Street.maxc", Get("Container Source Definition", street));
+            SceneNode inherited = scene.AllNodes.Last();
+            Assert.Equal("Street.maxc", Get("Container Inherited", inherited));
+            Assert.Equal("Street.maxc", Get("Container Source Definition", inherited));
+            Assert.Equal("old.maxc", Get("Container Inherited", street));
+            Select(explorer, street, box);
             Run(MakeUniqueContainerCommand.Create(), explorer);
             Assert.Null(Get("Container Inherited", street));
             Assert.Null(box.Container);
