@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ExplorerFramework;
 using MaxExplorerBindings;
-using ManagedServices;
 
 namespace SceneExplorer
 {
@@ -75,8 +74,7 @@ namespace SceneExplorer
         /// </summary>
         public override unsafe void Execute()
         {
-            INodeTraversalNode target = mTargetNode as INodeTraversalNode;
-            INode* targetNode = (null == target) ? null : target.GetDataNode();
+            INode* targetNode = ExplorerSelection.GetDataNode(mTargetNode);
             string material = (null == targetNode) ? null : targetNode->Record.Material;
 
             // A target without a material has nothing to assign.
@@ -85,8 +83,7 @@ namespace SceneExplorer
 
             foreach (TraversalNode node in mNodeCollection)
             {
-                INodeTraversalNode sceneNode = node as INodeTraversalNode;
-                INode* dataNode = (null == sceneNode) ? null : sceneNode.GetDataNode();
+                INode* dataNode = ExplorerSelection.GetDataNode(node);
                 if (null != dataNode)
                     dataNode->Record.Material = material;
             }

@@ -77,11 +77,7 @@ namespace SceneExplorer
         /// </summary>
         public override void Execute()
         {
-            foreach (SceneNode node in ExplorerSelection.GetSceneNodes(Explorer))
-            {
-                if (node.GroupHead)
-                    Scene.Current.SetGroupOpen(node, false);
-            }
+            ExplorerSelection.ChangeGroups(Explorer, head => Scene.Current.SetGroupOpen(head, false));
         }
     }
 }

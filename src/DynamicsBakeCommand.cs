@@ -2,7 +2,6 @@ using ExplorerFramework;
 using MaxExplorerBindings;
 using System.Resources;
 using System.Runtime.InteropServices;
-using ManagedServices;
 
 namespace SceneExplorer
 {

@@ -15,8 +15,7 @@ namespace SceneExplorer
         /// </summary>
         public override unsafe bool IsMatch(TraversalNode node)
         {
-            INodeTraversalNode sceneNode = node as INodeTraversalNode;
-            INode* dataNode = (null == sceneNode) ? null : sceneNode.GetDataNode();
+            INode* dataNode = ExplorerSelection.GetDataNode(node);
             return null != dataNode && DynamicsUtilities.IsDynamicsModifierEnabled(IPhysXHelper.GetRigidBodyModifier(dataNode));
         }
     }

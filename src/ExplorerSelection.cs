@@ -11,6 +11,16 @@ namespace SceneExplorer
     internal static class ExplorerSelection
     {
         /// <summary>
+        /// The scene node behind an explorer node; null for a node without one (a layer node, or
+        /// a node whose scene node is gone).
+        /// </summary>
+        public static unsafe INode* GetDataNode(TraversalNode node)
+        {
+            INodeTraversalNode sceneNode = node as INodeTraversalNode;
+            return (null == sceneNode) ? null : sceneNode.GetDataNode();
+        }
+
+        /// <summary>
         /// The scene nodes of the selected explorer nodes, without the scene's root node.
         /// </summary>
         public static unsafe List<SceneNode> GetSceneNodes(Explorer explorer)
@@ -18,8 +28,7 @@ namespace SceneExplorer
             List<SceneNode> nodes = new List<SceneNode>();
             foreach (TraversalNode node in explorer.GetSelectedNodes(false, true, false))
             {
-                INodeTraversalNode sceneNode = node as INodeTraversalNode;
-                INode* dataNode = (null == sceneNode) ? null : sceneNode.GetDataNode();
+                INode* dataNode = GetDataNode(node);
                 if (null != dataNode && !dataNode->Record.IsRoot)
                 {
                     nodes.Add(dataNode->Record);
@@ -36,6 +45,18 @@ namespace SceneExplorer
             foreach (SceneNode node in GetSceneNodes(explorer))
             {
                 node.ChangeContainer(change);
+            }
+        }
+
+        /// <summary>
+        /// Changes each selected group head; other nodes are left alone.
+        /// </summary>
+        public static void ChangeGroups(Explorer explorer, Action<SceneNode> change)
+        {
+            foreach (SceneNode node in GetSceneNodes(explorer))
+            {
+                if (node.GroupHead)
+                    change(node);
             }
         }
 

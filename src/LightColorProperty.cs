@@ -6,7 +6,6 @@ using ExplorerFramework;
 
 using MaxExplorerBindings;
 
-
 namespace SceneExplorer
 {
     /// <summary>

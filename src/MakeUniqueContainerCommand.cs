@@ -3,7 +3,6 @@ using System.Text;
 using System.Resources;
 using ExplorerFramework;
 using MaxExplorerBindings;
-using ManagedServices;
 
 namespace SceneExplorer
 {

@@ -21,8 +21,7 @@ namespace SceneExplorer
     /// </summary>
     public override unsafe bool IsMatch(TraversalNode node)
     {
-      INodeTraversalNode sceneNode = node as INodeTraversalNode;
-      INode* dataNode = (null == sceneNode) ? null : sceneNode.GetDataNode();
+      INode* dataNode = ExplorerSelection.GetDataNode(node);
       List<SceneNode> members;
 
       return null != dataNode && null != Name &&

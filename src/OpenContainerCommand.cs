@@ -2,7 +2,6 @@ using System.Resources;
 using System.Text;
 using ExplorerFramework;
 using MaxExplorerBindings;
-using ManagedServices;
 
 namespace SceneExplorer
 {

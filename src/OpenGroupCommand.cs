@@ -50,11 +50,7 @@ namespace SceneExplorer
         /// </summary>
         public override void Execute()
         {
-            foreach (SceneNode node in ExplorerSelection.GetSceneNodes(Explorer))
-            {
-                if (node.GroupHead)
-                    Scene.Current.SetGroupOpen(node, true);
-            }
+            ExplorerSelection.ChangeGroups(Explorer, head => Scene.Current.SetGroupOpen(head, true));
         }
     }
 }

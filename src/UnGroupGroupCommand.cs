@@ -53,11 +53,7 @@ namespace SceneExplorer
         /// </summary>
         public override void Execute()
         {
-            foreach (SceneNode node in ExplorerSelection.GetSceneNodes(Explorer))
-            {
-                if (node.GroupHead)
-                    Scene.Current.Ungroup(node);
-            }
+            ExplorerSelection.ChangeGroups(Explorer, head => Scene.Current.Ungroup(head));
         }
     }
 }

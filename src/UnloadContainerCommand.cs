@@ -1,7 +1,6 @@
 using System.Text;
 
 using ExplorerFramework;
-using ManagedServices;
 
 namespace SceneExplorer
 {
