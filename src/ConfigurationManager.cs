@@ -89,7 +89,7 @@ namespace SceneExplorer
 
         static ConfigurationManager()
         {
-            sNameSanitizer = new System.Text.RegularExpressions.Regex(System.Text.RegularExpressions.Regex.Escape(string.Format("[{0}]", new string(Path.GetInvalidFileNameChars()))));
+            sNameSanitizer = new System.Text.RegularExpressions.Regex(string.Format("[{0}]", System.Text.RegularExpressions.Regex.Escape(new string(Path.GetInvalidFileNameChars()))));
             sReaderSettings = new XmlReaderSettings { CloseInput = true, };
 
             // Create the singleton and auto load configurations
@@ -128,7 +128,10 @@ namespace SceneExplorer
                 }
 
                 var configuration = LoadConfiguration(path);
-                mConfigurations.Add(configuration);
+                if (configuration != null)
+                {
+                    mConfigurations.Add(configuration);
+                }
             }
         }
 

@@ -13,24 +13,6 @@ namespace SceneExplorer
 	public partial class GeneralLightProperty : INodePropertyDescriptor<System.Boolean>
 	{
 		/// <summary>
-		/// This is kept for callers that still use it and simply forwards to LightOnProperty.
-		/// </summary>
-		[Obsolete("Please use LightOnProperty")]
-		public static System.ComponentModel.PropertyDescriptor CreateLightOnProperty()
-		{
-			return LightOnProperty.Create();
-		}
-
-		/// <summary>
-		/// This is kept for callers that still use it and simply forwards to LightShadowProperty.
-		/// </summary>
-		[Obsolete("Please use LightShadowProperty")]
-		public static System.ComponentModel.PropertyDescriptor CreateLightShadowOnProperty()
-		{
-			return LightShadowProperty.Create();
-		}
-
-		/// <summary>
 		/// This uses the same layering as the replacement classes: undo innermost, redraw
 		/// outermost.
 		/// </summary>

@@ -88,8 +88,7 @@ namespace SceneExplorer
     /// </summary>
     private SetActiveLayerAsParentLayerCommand()
     {
-      // The name resource key "AddToActiveLayerCommandName" does not match this class name.
-      mName = SceneExplorerResources.GetResourceManager().GetString("AddToActiveLayerCommandName");
+      mName = SceneExplorerResources.GetResourceManager().GetString("SetActiveLayerAsParentLayerCommandName");
       // The action is resolved once at construction, and the result may be null, which the callers
       // above check for.
       mActionItem = MaxActionItemResolver.ResolveMacroItem("SceneExplorerSetActiveLayerAsParentLayer",

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using ExplorerFramework;
 using ManagedServices;
@@ -6,7 +8,7 @@ using static SceneExplorer.Tests.TestScene;
 
 namespace SceneExplorer.Tests
 {
-    /// <summary>Jobs T1-T5: object types, filters, filter configurations and comparisons.</summary>
+    /// <summary>Jobs T1-T6: object types, filters, filter configurations, comparisons and explorer configurations.</summary>
     public class TypeAndFilterTests
     {
         private static ObjectType TypeOf(SceneNode node)
@@ -164,6 +166,26 @@ namespace SceneExplorer.Tests
             foreach (var type in new[] { typeof(ObjectType), typeof(ManagedShadowType) })
                 Assert.Equal(new[] { "=", "!=" }, registry.GetComparisons(type).Select(c => c.Name));
             Assert.Equal(new[] { "=", "!=", "<", ">" }, registry.GetComparisons(typeof(float)).Select(c => c.Name));
+        }
+
+        [Fact]
+        public void ExplorerConfigurations()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            Reset().UiWritePath = folder;
+            var configuration = new SceneExplorerConfiguration { Name = "Lights/Day" };
+            try
+            {
+                // Mono has no WPF, so the save stops at writing the XAML, after the file name is chosen.
+                Exception error = Record.Exception(() => ConfigurationManager.Instance.SaveConfigurationForAutoLoad(configuration));
+                Assert.True(null == error || error is FileNotFoundException);
+                Assert.Equal("LightsDay.explorer", configuration.File);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
     }
 }
