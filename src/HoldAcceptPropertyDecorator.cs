@@ -2,9 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Text;
 
-using ClrExplorerFramework = ExplorerFramework;
-using ClrCSharpUtilities = CSharpUtilities;
-
 namespace SceneExplorer
 {
    /// <summary>

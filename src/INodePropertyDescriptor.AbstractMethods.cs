@@ -1,11 +1,5 @@
 using System;
 
-using ClrClient3ds = Client3ds;
-using ClrGeneralFramework = ManagedServices;
-using ClrScene3dsMax = INode;
-using ClrScene3dsMaxReference = ManagedServices.ClrINodeReference;
-using ClrViewport3ds = Client3ds.ClrViewport;
-
 namespace SceneExplorer
 {
     /// <summary>
@@ -21,11 +15,11 @@ namespace SceneExplorer
         /// </summary>
         /// <param name="node"></param>
         /// <returns>The property value of the node.</returns>
-        protected abstract unsafe System.Object DoINodeGetValue(ClrScene3dsMax * node);
+        protected abstract unsafe System.Object DoINodeGetValue(INode* node);
         /// <summary>
         /// Only called with a non-null node; DoSetValue drops the write when the node is gone.
         /// </summary>
-        protected abstract unsafe void DoINodeSetValue(ClrScene3dsMax * node, PropertyType_ value);
+        protected abstract unsafe void DoINodeSetValue(INode* node, PropertyType_ value);
         #endregion
     }
 }

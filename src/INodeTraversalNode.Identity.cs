@@ -1,9 +1,5 @@
 using System;
 
-using ClrScene3dsMax = INode;
-using ClrScene3dsMaxReference = ManagedServices.ClrINodeReference;
-using ClrGeneralFramework = ManagedServices;
-
 namespace SceneExplorer
 {
    /// <summary>
@@ -74,7 +70,7 @@ namespace SceneExplorer
       #region Data
       private int mHashCode;
       private uint mAnimatableHandle;
-      private readonly ClrScene3dsMaxReference mINodeReference;
+      private readonly ManagedServices.ClrINodeReference mINodeReference;
       #endregion
    }
 }

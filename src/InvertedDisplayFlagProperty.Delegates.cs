@@ -1,11 +1,6 @@
 using System;
 using System.ComponentModel;
 
-using ClrExplorerFramework = ExplorerFramework;
-using ClrClient3ds = Client3ds;
-using ClrGeneralFramework = ManagedServices;
-using ClrScene3dsMax = INode;
-
 namespace SceneExplorer
 {
     /// <summary>
@@ -18,8 +13,8 @@ namespace SceneExplorer
         /// <summary>
         /// Getter and setter are supplied per flag, so one class serves every display flag.
         /// </summary>
-        public unsafe delegate bool getDisplayFlag(ClrScene3dsMax * node);
-        public unsafe delegate void setDisplayFlag(ClrScene3dsMax * node, bool value);
+        public unsafe delegate bool getDisplayFlag(INode* node);
+        public unsafe delegate void setDisplayFlag(INode* node, bool value);
         #endregion
 
         #region Data

@@ -1,8 +1,5 @@
 using System.ComponentModel;
 
-using ClrExplorerFramework = ExplorerFramework;
-using ClrClient3ds = Client3ds;
-
 namespace SceneExplorer
 {
     /// <summary>
@@ -25,7 +22,7 @@ namespace SceneExplorer
         public override void SetValue(object component, object value)
         {
             base.SetValue(component, value);
-            ClrClient3ds.ClrViewport.RedrawViews();
+            Client3ds.ClrViewport.RedrawViews();
         }
     }
 }

@@ -2,9 +2,6 @@ using System.Windows.Forms;
 
 using ManagedServices;
 
-using ClrExplorerFramework = ExplorerFramework;
-using ClrCSharpUtilities = CSharpUtilities;
-
 namespace SceneExplorer
 {
     /// <summary>

@@ -1,9 +1,6 @@
 using System;
 using System.ComponentModel;
 
-using ClrExplorerFramework = ExplorerFramework;
-using ClrCSharpUtilities = CSharpUtilities;
-
 namespace SceneExplorer
 {
     /// <summary>

@@ -1,8 +1,4 @@
 using ExplorerFramework;
-
-using ClrGeneralFramework = ManagedServices;
-using ClrScene3dsMax = INode;
-using ClrScene3dsMaxReference = ManagedServices.ClrINodeReference;
 using System.Runtime.InteropServices;
 using SceneExplorer;
 
@@ -35,7 +31,7 @@ namespace SceneExplorer.Commands
 
             // A null pointer means the node is gone, and such a node is never reported as in the
             // list.
-            ClrScene3dsMax* inputNode = sceneNode.GetDataNode();
+            INode* inputNode = sceneNode.GetDataNode();
 
             if (null != inputNode)
                 for (int i = mNodeList->Count - 1; 0 <= i; i--)
