@@ -17,7 +17,7 @@ namespace SceneExplorer
         {
             // The display name is loaded once per process from resources and shared by every
             // instance.
-            kName = ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("AddToLayerCommandName");
+            kName = SceneExplorerResources.GetResourceManager().GetString("AddToLayerCommandName");
         }
 
         public AddToLayerCommand()
@@ -44,7 +44,7 @@ namespace SceneExplorer
         public override bool IsValid()
         {
             // With no explorer there is no selection to check, so the command stays disabled.
-            if (null == (object) Explorer)
+            if (null == Explorer)
                 return false;
 
             // The command is valid as soon as one selected node is a scene node that is not an

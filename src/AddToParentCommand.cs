@@ -14,7 +14,7 @@ namespace SceneExplorer
 
         private AddToParentCommand()
         {
-            mName = ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("AddToParentCommandName");
+            mName = SceneExplorerResources.GetResourceManager().GetString("AddToParentCommandName");
             // The macro item is looked up once, at construction, and may be null; IsValid and
             // Execute both allow for this.
             mActionItem = MaxActionItemResolver.ResolveMacroItem("SceneExplorerParentNode", "Layers", false);

@@ -32,7 +32,7 @@ namespace SceneExplorer
         }
 
         private ContainerEditingUserProperty()
-            : base(GetName(), ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("ContainerEditingUser"), PropertySettings.None)
+            : base(GetName(), SceneExplorerResources.GetResourceManager().GetString("ContainerEditingUser"), PropertySettings.None)
         {
         }
     }

@@ -32,7 +32,7 @@ namespace SceneExplorer
         }
 
         private ContainerProxyProperty()
-            : base(GetName(), ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("ContainerProxy"), PropertySettings.None)
+            : base(GetName(), SceneExplorerResources.GetResourceManager().GetString("ContainerProxy"), PropertySettings.None)
         {
         }
     }

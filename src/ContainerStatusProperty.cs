@@ -32,7 +32,7 @@ namespace SceneExplorer
         }
 
         private ContainerStatusProperty()
-            : base(GetName(), ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("ContainerStatus"), PropertySettings.None)
+            : base(GetName(), SceneExplorerResources.GetResourceManager().GetString("ContainerStatus"), PropertySettings.None)
         {
         }
     }

@@ -32,7 +32,7 @@ namespace SceneExplorer
         }
 
         private ContainerUpdateNeededProperty()
-            : base(GetName(), ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("ContainerUpdateNeeded"), PropertySettings.None)
+            : base(GetName(), SceneExplorerResources.GetResourceManager().GetString("ContainerUpdateNeeded"), PropertySettings.None)
         {
         }
     }

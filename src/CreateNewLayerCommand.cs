@@ -28,7 +28,7 @@ namespace SceneExplorer
         [return: MarshalAs(UnmanagedType.U1)]
         public override bool IsValid()
         {
-            return null != Explorer ? true : false;
+            return null != Explorer;
         }
 
         public override void Cancel()
@@ -38,7 +38,7 @@ namespace SceneExplorer
 
         static CreateNewLayerCommand()
         {
-            kName = ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("CreateNewLayerCommandName");
+            kName = SceneExplorerResources.GetResourceManager().GetString("CreateNewLayerCommandName");
         }
 
         private static readonly string kName;

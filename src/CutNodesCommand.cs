@@ -22,7 +22,7 @@ namespace SceneExplorer
         [return: MarshalAs(UnmanagedType.U1)]
         public override bool IsValid()
         {
-            return null != Explorer && Explorer.HasSelectedNodes(true, true, true) ? true : false;
+            return null != Explorer && Explorer.HasSelectedNodes(true, true, true);
         }
 
         public override void Execute()

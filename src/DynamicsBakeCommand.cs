@@ -51,7 +51,7 @@ namespace SceneExplorer
             [MarshalAs(UnmanagedType.U1)] bool bake,
             string nameResourceKey)
         {
-            mName = ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString(nameResourceKey);
+            mName = SceneExplorerResources.GetResourceManager().GetString(nameResourceKey);
 
             mBake = bake;
         }

@@ -9,7 +9,7 @@ namespace SceneExplorer
     {
         static DynamicsCaptureTransformsCommand()
         {
-            kName = ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("DynamicsCaptureTransformsCommandName");
+            kName = SceneExplorerResources.GetResourceManager().GetString("DynamicsCaptureTransformsCommandName");
         }
 
         public static Command Create()

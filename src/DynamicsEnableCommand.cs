@@ -11,7 +11,7 @@ namespace SceneExplorer
             [MarshalAs(UnmanagedType.U1)] bool enable,
             string nameResourceKey)
         {
-            mName = ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString(nameResourceKey);
+            mName = SceneExplorerResources.GetResourceManager().GetString(nameResourceKey);
 
             mEnable = enable;
         }

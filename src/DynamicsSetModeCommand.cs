@@ -50,7 +50,7 @@ namespace SceneExplorer
             IPhysXHelper.PhysXNodeSimulationState mode,
             string nameResourceKey)
         {
-            mName = ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString(nameResourceKey);
+            mName = SceneExplorerResources.GetResourceManager().GetString(nameResourceKey);
 
             mMode = mode;
         }

@@ -27,7 +27,7 @@ namespace SceneExplorer
         }
 
         protected FileLinkedProperty()
-            : base(GetName(), ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("FileLinkedProperty"), PropertySettings.Redraw | PropertySettings.Undoable)
+            : base(GetName(), SceneExplorerResources.GetResourceManager().GetString("FileLinkedProperty"), PropertySettings.Redraw | PropertySettings.Undoable)
         {
         }
 

@@ -16,17 +16,17 @@ namespace SceneExplorer
 
         public static Command CreateFreezeAllLayerCommand()
         {
-            return Create(true, ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("FreezeAllLayerCommandName"));
+            return Create(true, SceneExplorerResources.GetResourceManager().GetString("FreezeAllLayerCommandName"));
         }
 
         public static Command CreateUnfreezeAllLayerCommand()
         {
-            return Create(false, ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("UnfreezeAllLayerCommandName"));
+            return Create(false, SceneExplorerResources.GetResourceManager().GetString("UnfreezeAllLayerCommandName"));
         }
 
         public static Command Create([MarshalAs(UnmanagedType.U1)] bool freeze, string name)
         {
-            return new FreezeAllLayerCommand(freeze, name) as Command;
+            return new FreezeAllLayerCommand(freeze, name);
         }
 
         public string GetCommandName()
@@ -48,7 +48,7 @@ namespace SceneExplorer
         [return: MarshalAs(UnmanagedType.U1)]
         public override bool IsValid()
         {
-            return (null != Explorer) ? true : false;
+            return null != Explorer;
         }
 
         public override void Cancel()

@@ -8,7 +8,7 @@ namespace SceneExplorer
     public class FrozenProperty : INodePropertyDescriptor<bool>
     {
         public FrozenProperty()
-            : base("Frozen", ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("FrozenProperty"), PropertySettings.Redraw | PropertySettings.Undoable)
+            : base("Frozen", SceneExplorerResources.GetResourceManager().GetString("FrozenProperty"), PropertySettings.Redraw | PropertySettings.Undoable)
         {
         }
 

@@ -8,7 +8,7 @@ namespace SceneExplorer
     public class HiddenProperty : INodePropertyDescriptor<bool>
     {
         public HiddenProperty()
-            : base("Hidden", ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("HiddenProperty"), PropertySettings.Redraw | PropertySettings.Undoable)
+            : base("Hidden", SceneExplorerResources.GetResourceManager().GetString("HiddenProperty"), PropertySettings.Redraw | PropertySettings.Undoable)
         {
         }
 

@@ -96,8 +96,8 @@ namespace SceneExplorer
         {
             // Only these two notification codes count as hierarchy changes; any other value
             // returns false.
-            return (message == 246u || 
-                message == 32u) ? true : false;
+            return message == 246u || 
+                message == 32u;
         }
 
         /// <summary>

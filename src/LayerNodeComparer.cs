@@ -30,8 +30,8 @@ namespace SceneExplorer
 			var native = mpComparer.Get();
 			// The hashes are compared first as a quick rejection, so the native comparison runs
 			// only when the hashes match.
-			return NativeMethods.GetComparerHash(native) != NativeMethods.GetComparerHash(toNative) ? false :
-				(NativeMethods.CompareComparers(native, toNative) == 0) ? true : false;
+			return NativeMethods.GetComparerHash(native) == NativeMethods.GetComparerHash(toNative) &&
+				NativeMethods.CompareComparers(native, toNative) == 0;
 		}
 
 		public override unsafe int GetHashCode()

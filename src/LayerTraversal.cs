@@ -34,7 +34,7 @@ namespace SceneExplorer
                 {
                     TraversalSceneNode pNode = (TraversalSceneNode)parent;
 
-                    AppendArray(pNode.Children as IList<TraversalNode>, pNode.CustomizedChildren as IEnumerable<TraversalNode>);
+                    AppendArray(pNode.Children, pNode.CustomizedChildren);
                 }
                 // Add all child layers within a layer
                 else if (typeof(TraversalLayerBaseNode) == parent.GetType())
@@ -44,7 +44,7 @@ namespace SceneExplorer
                     {
                         if (0 < pLayer.CustomizedChildren.Count)
                         {
-                            AppendArray(pLayer.Children as IList<TraversalNode>, pLayer.CustomizedChildren as IEnumerable<TraversalNode>);
+                            AppendArray(pLayer.Children, pLayer.CustomizedChildren);
                         }
                     }
                 }

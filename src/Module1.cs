@@ -18,10 +18,10 @@ internal class Module1
 		node = null;
 		// GetDataFacade reads the handle three times; the null and IsDisposed checks keep FindAll
 		// from running on a missing or disposed facade.
-		if (null != (object)GetDataFacade((void*)listener) && !GetDataFacade((void*)listener).IsDisposed)
+		if (null != GetDataFacade(listener) && !GetDataFacade(listener).IsDisposed)
 		{
 			predicate = new NodeListPredicate(selectionList);
-			nodes = GetDataFacade((void*)listener).FindAll(new Predicate<TraversalNode>(predicate.IsInList));
+			nodes = GetDataFacade(listener).FindAll(predicate.IsInList);
 			List<TraversalNode>.Enumerator enumerator = nodes.GetEnumerator();
 			while (enumerator.MoveNext())
 			{

@@ -135,7 +135,7 @@ namespace SceneExplorer
 					ExtendedEnum<RegisteredObjectType, ObjectType>.Values)
 			{
 				// Retrieve typed version of the item.
-				typeAsEnumItem = (RegisteredObjectType)item;
+				typeAsEnumItem = item;
 
 				// Assign underlying value.
 				retVal[i] = typeAsEnumItem.UnderlyingValue;

@@ -25,13 +25,13 @@ namespace SceneExplorer
             mOpen = open;
             // Each instance takes its display name from the key it is given, so the open and close
             // variants can show different labels.
-            mName = ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString(nameResourceKey);
+            mName = SceneExplorerResources.GetResourceManager().GetString(nameResourceKey);
         }
 
         /// <summary>
         /// The shared lookup name, which is not the per-instance display name that Name returns.
         /// </summary>
-        private static readonly string kName = ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("OpenContainerCommandName");
+        private static readonly string kName = SceneExplorerResources.GetResourceManager().GetString("OpenContainerCommandName");
 
         public static string GetCommandName()
         {

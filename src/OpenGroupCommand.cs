@@ -21,7 +21,7 @@ namespace SceneExplorer
         /// <summary>
         /// Loaded from the resources once per process on first use.
         /// </summary>
-        private static readonly string kName = ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("OpenGroupCommandName");
+        private static readonly string kName = SceneExplorerResources.GetResourceManager().GetString("OpenGroupCommandName");
 
         public static string GetCommandName()
         {

@@ -96,11 +96,11 @@ namespace SceneExplorer
                 {
                     try
                     {
-                        ((IDisposable)mNodeCloneManager).Dispose();
+                        mNodeCloneManager.Dispose();
                     }
                     finally
                     {
-                        ((IDisposable)mNodeLinkManager).Dispose();
+                        mNodeLinkManager.Dispose();
                     }
                 }
             }

@@ -18,7 +18,7 @@ namespace SceneExplorer
             return new PullSelectionCommand();
         }
 
-        private static readonly string kName = ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("PullSelectionCommandName");
+        private static readonly string kName = SceneExplorerResources.GetResourceManager().GetString("PullSelectionCommandName");
 
         public static string GetCommandName()
         {

@@ -10,7 +10,7 @@ namespace SceneExplorer
         /// Looked up once from the resources when the class is first used; a missing key leaves the
         /// name null.
         /// </summary>
-        private static readonly string kName = ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("ReloadContainerCommandName");
+        private static readonly string kName = SceneExplorerResources.GetResourceManager().GetString("ReloadContainerCommandName");
 
         /// <summary>
         /// Returned without an undo or redraw wrapper.

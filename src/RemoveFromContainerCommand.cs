@@ -20,7 +20,7 @@ namespace SceneExplorer
         /// <summary>
         /// Resolved once from the resources on first use of the class.
         /// </summary>
-        private static readonly string kName = ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("RemoveFromContainerCommandName");
+        private static readonly string kName = SceneExplorerResources.GetResourceManager().GetString("RemoveFromContainerCommandName");
 
         public static string GetCommandName()
         {

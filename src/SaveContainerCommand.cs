@@ -9,7 +9,7 @@ namespace SceneExplorer
         /// <summary>
         /// Resolved once from the resources on first use of the class and shared by every instance.
         /// </summary>
-        private static readonly string kName = ((ResourceManager)SceneExplorerResources.GetResourceManager()).GetString("SaveContainerCommandName");
+        private static readonly string kName = SceneExplorerResources.GetResourceManager().GetString("SaveContainerCommandName");
 
         /// <summary>
         /// A bare command with no undo or redraw wrapper.

@@ -92,9 +92,7 @@ namespace SceneExplorer
 		protected static bool IsHierarchyChangeNotification(uint message)
 		{
 			return message == 246u
-				   || message == 32u
-				   ? true
-				   : false;
+				   || message == 32u;
 		}
 
 		/// <summary>
@@ -109,9 +107,7 @@ namespace SceneExplorer
 				   || message == 576u
 				   || message == 528u
 				   || message == 258u
-				   || message == 592u
-				? true
-				: false;
+				   || message == 592u;
 		}
 		#endregion
 	}

@@ -61,7 +61,7 @@ namespace SceneExplorer
         {
             // Only another layer node can be equal; any other object, including null, fails the
             // pattern and yields false.
-            if (other as TraversalLayerBaseNode is TraversalLayerBaseNode node)
+            if (other is TraversalLayerBaseNode node)
             {
                 // Equality compares the whole chain of parent layers, so the same layer reached
                 // under a different parent chain is a different node.
