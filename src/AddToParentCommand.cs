@@ -39,16 +39,14 @@ namespace SceneExplorer
         //! \return true if valid else false.
         public override bool IsValid()
         {
-			var bobject = mActionItem;
 			// With no macro item the command is disabled; otherwise the action decides whether it
 			// is enabled.
-			return null == (object) bobject ? false : bobject.IsEnabled();
+			return null != mActionItem && mActionItem.IsEnabled();
 		}
 
         public override void Execute()
         {
-			var bobject = mActionItem;
-	        bobject?.Execute();
+			mActionItem?.Execute();
         }
 
         public override void Cancel()

@@ -6,29 +6,29 @@ namespace SceneExplorer
     {
         public static void SetData(ExplorerNodesClipData data)
         {
-            if (null != kData)
+            if (null != sData)
             {
-                IDisposable disposable = kData as IDisposable;
+                IDisposable disposable = sData as IDisposable;
                 if (disposable != null)
                 {
                     disposable.Dispose();
                 }
 
-                kData = null;
+                sData = null;
             }
 
-            kData = data;
+            sData = data;
         }
 
         public static ExplorerNodesClipData GetData()
         {
-            return kData;
+            return sData;
         }
 
         private ExplorerNodesClipboard()
         {
         }
 
-        private static ExplorerNodesClipData kData = null;
+        private static ExplorerNodesClipData sData = null;
     }
 }

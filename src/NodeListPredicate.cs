@@ -17,7 +17,6 @@ namespace SceneExplorer
 		public bool IsInList(ExplorerFramework.TraversalNode traversalNode)
 		{
 			INode* dataNode;
-			bool returnResult;
 			INodeTraversalNode iNodeTraversalNode;
 
 			// The cast throws InvalidCastException for a traversal node that does not wrap an
@@ -36,15 +35,13 @@ namespace SceneExplorer
 					// match.
 					if (dataNode == (INode*)mNodeList->get_Item(i).ToPointer())
 					{
-						returnResult = true;
-						return returnResult;
+						return true;
 					}
 				}
 			}
 
 			// Reached for a null data node, an empty table, or no matching entry.
-			returnResult = false;
-			return returnResult;
+			return false;
 		}
 
 		unsafe private INodeTab* mNodeList;

@@ -66,8 +66,7 @@ namespace SceneExplorer
             // Enabled display implies dependents are flagged in the scene; the command itself is
             // always valid.
             System.Diagnostics.Debug.Assert(IsDependentsFlaggedInSceneExplorer() || !ShowDependenceConfiguration.ShowDependenciesEnabled);
-            const bool validationResult = true;
-            return validationResult;
+            return true;
         }
 
         public override void Execute()

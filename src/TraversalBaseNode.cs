@@ -45,9 +45,8 @@ namespace SceneExplorer
 				mCustomizedChildren.Clear();
 			mCustomizedChildren = null;
 			base.DropReferences();
-			var buf = mTracker;
-			if (buf != null)
-				buf.Dispose();
+			if (mTracker != null)
+				mTracker.Dispose();
 			mTracker = null;
 		}
 		#endregion
