@@ -17,8 +17,8 @@ namespace SceneExplorer
             if (traversal is INodeTraversalBase)
             {
                 mListener = NativeNotificationListener.Allocate();
-                Module1.AllocHandle(mListener, this);
-                NativeNotificationListener.Register(mListener, Module1.RaisePropertyChangedForNodes);
+                NativeInterop.AllocHandle(mListener, this);
+                NativeNotificationListener.Register(mListener, NativeInterop.RaisePropertyChangedForNodes);
             }
         }
 
@@ -30,7 +30,7 @@ namespace SceneExplorer
             if (null != mListener)
             {
                 NativeNotificationListener.Unregister(mListener);
-                Module1.FreeHandle(mListener);
+                NativeInterop.FreeHandle(mListener);
             }
             base.Dispose();
         }

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using ExplorerFramework;
 using SceneExplorer;
 
-internal class Module1
+internal class NativeInterop
 {
 	//--------------------------------------------------------------------------------
 	// scene change handling for NativeNotificationListener
