@@ -6,7 +6,7 @@ using static SceneExplorer.Tests.TestScene;
 
 namespace SceneExplorer.Tests
 {
-    /// <summary>Jobs C1-C8: scene, group and explorer commands, and their undo/redraw/update wrappers.</summary>
+    /// <summary>Scene, group and explorer commands, and their undo/redraw/update wrappers.</summary>
     public class CommandTests
     {
         [Fact]

@@ -6,7 +6,7 @@ using static SceneExplorer.Tests.TestScene;
 
 namespace SceneExplorer.Tests
 {
-    /// <summary>Jobs C9-C13: container, layer and dynamics commands.</summary>
+    /// <summary>Container, layer and dynamics commands.</summary>
     public class ContainerLayerDynamicsTests
     {
         private static SceneNode Container(string name)

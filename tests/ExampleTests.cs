@@ -5,7 +5,7 @@ using Xunit;
 
 namespace SceneExplorer.Tests
 {
-    /// <summary>Job S1: the example plays the host on a file of actions.</summary>
+    /// <summary>The example plays the host on a file of actions.</summary>
     public class ExampleTests
     {
         [Fact]

@@ -7,7 +7,7 @@ using static SceneExplorer.Tests.TestScene;
 
 namespace SceneExplorer.Tests
 {
-    /// <summary>Jobs P1-P11: the registry's columns over the stand-in scene.</summary>
+    /// <summary>The registry's columns over the stand-in scene.</summary>
     public class PropertyTests
     {
         [Fact]

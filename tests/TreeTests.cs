@@ -7,7 +7,7 @@ using static SceneExplorer.Tests.TestScene;
 
 namespace SceneExplorer.Tests
 {
-    /// <summary>Jobs N1-N6: the trees, the data facade, scene notifications, show dependencies.</summary>
+    /// <summary>The trees, the data facade, scene notifications, show dependencies.</summary>
     public class TreeTests
     {
         private static unsafe string NameOf(TraversalNode node)

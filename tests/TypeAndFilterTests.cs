@@ -8,7 +8,7 @@ using static SceneExplorer.Tests.TestScene;
 
 namespace SceneExplorer.Tests
 {
-    /// <summary>Jobs T1-T6: object types, filters, filter configurations, comparisons and explorer configurations.</summary>
+    /// <summary>Object types, filters, filter configurations, comparisons and explorer configurations.</summary>
     public class TypeAndFilterTests
     {
         private static ObjectType TypeOf(SceneNode node)
