@@ -1,4 +1,3 @@
-using System.Resources;
 using ExplorerFramework;
 using ManagedServices;
 using MaxExplorerBindings;

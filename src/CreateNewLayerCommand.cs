@@ -1,4 +1,3 @@
-using System.Resources;
 using System.Runtime.InteropServices;
 using ExplorerFramework;
 using ManagedServices;

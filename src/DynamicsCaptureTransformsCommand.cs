@@ -1,7 +1,6 @@
 using ExplorerFramework;
 using ManagedServices;
 using MaxExplorerBindings;
-using System.Resources;
 
 namespace SceneExplorer
 {

@@ -1,6 +1,5 @@
 using ExplorerFramework;
 using MaxExplorerBindings;
-using System.Resources;
 using System.Runtime.InteropServices;
 using ManagedServices;
 

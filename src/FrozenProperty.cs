@@ -1,5 +1,4 @@
 using ExplorerFramework;
-using System.Resources;
 using System.Runtime.InteropServices;
 using ManagedServices;
 

@@ -1,6 +1,5 @@
 using ExplorerFramework;
 using ManagedServices;
-using System.Resources;
 using System.Runtime.InteropServices;
 
 namespace SceneExplorer
