@@ -47,7 +47,7 @@ namespace SceneExplorer
         /// Left empty on purpose, since IsReadOnly is true and the handle is shown for information
         /// only.
         /// </summary>
-        protected unsafe override void DoINodeSetValue(INode* A_0, uint A_1)
+        protected unsafe override void DoINodeSetValue(INode* node, uint value)
         {
             // The node's index is for information purposes and this cannot be modified.
         }
